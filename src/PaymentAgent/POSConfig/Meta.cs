@@ -1,0 +1,5 @@
+public enum ConfigFileType
+{
+    WebConfig,
+    AppConfig
+}
