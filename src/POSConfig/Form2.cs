@@ -7,7 +7,6 @@ using System.Drawing;
 using System.Collections;
 using System.Net.Sockets;
 using MySql.Data.MySqlClient;
-using Ini;
 using System.Xml.Serialization;
 using POSLink;
 using Newtonsoft.Json.Linq;

@@ -4,33 +4,11 @@ using System.Data;
 using System.Data.Sql;
 using System.Windows.Forms;
 using System.Resources;
-using SolvaNex.CommonClass;
 using MySql.Data.MySqlClient;
 
 namespace POSConfig
 {
     public partial class POSConfig : System.Windows.Forms.Form {
-        private System.Windows.Forms.DataGridView dgview;
-        internal System.Windows.Forms.RadioButton rdPrintSet;
-        internal System.Windows.Forms.RadioButton rdSystemSet;
-        internal System.Windows.Forms.RadioButton rdTipSet;
-        internal System.Windows.Forms.RadioButton rdPaySet;
-        internal System.Windows.Forms.RadioButton rdTaxSet;
-        internal System.Windows.Forms.RadioButton rdBaseSet;
-        protected System.Windows.Forms.Button btBackup;
-        protected System.Windows.Forms.Button btRestoredb;
-        protected System.Windows.Forms.Button btuser;
-        protected System.Windows.Forms.Button btDelUser;
-        internal System.Windows.Forms.RadioButton rdOrderSet;
-        protected System.Windows.Forms.Button btOutTables;
-        protected System.Windows.Forms.Button btOutMenu;
-        protected System.Windows.Forms.Button btPhoneAdd;
-        protected System.Windows.Forms.Button btOutPhone;
-        protected System.Windows.Forms.Button btReadPhoneNum;
-        private System.Windows.Forms.TextBox textBox4;
-        private Label label2;
-        private Label label4;
-        public int configtype;
         private void btUNturnMenu_Click(object sender, System.EventArgs e)
         {
             if (System.Windows.Forms.MessageBox.Show("转换将清新库中现有菜单，打印设置，餐台设置，继续吗?", "", MessageBoxButtons.OKCancel) == DialogResult.Cancel)
@@ -385,13 +363,6 @@ namespace POSConfig
         private void ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             TurnConfig tmpFrm = new TurnConfig();
-            tmpFrm.ShowDialog();
-            tmpFrm.Dispose();
-        }
-
-        private void CallSimulator_Click(object sender, EventArgs e)
-        {
-            CallSimulator tmpFrm = new CallSimulator();
             tmpFrm.ShowDialog();
             tmpFrm.Dispose();
         }

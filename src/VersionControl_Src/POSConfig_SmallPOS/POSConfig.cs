@@ -14,8 +14,6 @@ namespace POSConfig
         [DllImport("psapi.dll", SetLastError = true)]
         public static extern int GetProcessImageFileName(nint hProcess, StringBuilder lpImageFileName, int nSize);
 
-        private IContainer components;
-
         protected Button btSave;
 
         internal RadioButton rdOrderSet;

@@ -712,7 +712,7 @@ namespace POSConfig
         public static void NormalPrint(string PrinterPort, string CommString)
         {
             if (PrinterPort.Trim() == string.Empty) return;
-            ComHandler comPro = new POSConfig.ComHandler();
+            ComHandler comPro = new ComHandler();
             try
             {
 
@@ -731,7 +731,7 @@ namespace POSConfig
         public static void NormalPrintTxt(string PrinterPort, string CommString)
         {
             if (PrinterPort.Trim() == string.Empty) return;
-            ComHandler comPro = new POSConfig.ComHandler();
+            ComHandler comPro = new ComHandler();
             try
             {
 

@@ -1,0 +1,140 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace POSConfig.Tests
+{
+    /// <summary>Fresh databases, the program's folder as working directory, and UI helpers.</summary>
+    static class Harness
+    {
+        public static readonly string Dir = AppDomain.CurrentDomain.BaseDirectory;
+        public static readonly List<string> Messages = new List<string>();
+
+        public static void Reset()
+        {
+            string root = Dir;
+            while (!File.Exists(Path.Combine(root, "db", "setup.sh"))) root = Path.GetDirectoryName(root.TrimEnd('/'));
+            Sh("sh \"" + Path.Combine(root, "db", "setup.sh") + "\" --reset \"" + Dir + "\"");
+            Directory.SetCurrentDirectory(Dir);
+            CNN.DTconfig = new DataTable();
+            CNN.DtLang = new DataTable();
+            CNN.printertb = new DataTable();
+            CNN.Printpre = new DataTable();
+            CNN.OrderTypeTB = new DataTable();
+            CNN.spMethodTB = new DataTable();
+            CNN.UserName = "jalnoto";
+            Messages.Clear();
+        }
+
+        public static string Sh(string command)
+        {
+            Process p = Process.Start(new ProcessStartInfo("sh", "-c '" + command.Replace("'", "'\\''") + "'")
+            { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true });
+            string output = p.StandardOutput.ReadToEnd() + p.StandardError.ReadToEnd();
+            p.WaitForExit();
+            Assert.True(p.ExitCode == 0, command + ": " + output);
+            return output;
+        }
+
+        public static string Sql(string sql, string db = "jalnotodb")
+        {
+            return Sh("mysql -uroot -N -e \"" + sql.Replace("\"", "\\\"") + "\" " + db).Trim();
+        }
+
+        public static string Lite(string file, string sql)
+        {
+            return Sh("sqlite3 \"" + Path.Combine(Dir, file) + "\" \"" + sql.Replace("\"", "\\\"") + "\"").Trim();
+        }
+
+        /// <summary>Runs UI work on its own thread; a dialog still open after the timeout fails the test.</summary>
+        public static void Run(Action action, int seconds = 60)
+        {
+            Exception error = null;
+            Thread t = new Thread(() => { try { action(); } catch (Exception ex) { error = ex; } });
+            t.SetApartmentState(ApartmentState.STA);
+            t.IsBackground = true;
+            t.Start();
+            Assert.True(t.Join(seconds * 1000), "UI did not finish in time");
+            if (error != null) throw new Exception(error.Message, error);
+        }
+
+        /// <summary>The main window as Program starts it, logged in when a password is given.</summary>
+        public static POSConfig Start(string password = null)
+        {
+            POSConfig form = new POSConfig();
+            form.Show();
+            Application.DoEvents();
+            if (password != null)
+            {
+                Find<TextBox>(form, "textBox2").Text = password;
+                Click(form, "button6");
+            }
+            return form;
+        }
+
+        public static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true).First();
+        }
+
+        public static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).GetValue(owner);
+        }
+
+        public static void Click(Control parent, string name)
+        {
+            Button button = Find<Button>(parent, name);
+            Assert.True(button.Visible && button.Enabled, name + " is not clickable");
+            button.PerformClick();
+            Application.DoEvents();
+        }
+
+        /// <summary>
+        /// Answers each dialog that opens while the work runs: a message box gets the next of the given
+        /// answers (OK when none is left) and its text goes to Messages; another form is handed to onForm.
+        /// </summary>
+        public static void Answer(Action work, Action<Form> onForm = null, params string[] answers)
+        {
+            Queue<string> queue = new Queue<string>(answers);
+            HashSet<Form> seen = new HashSet<Form>();
+            foreach (Form f in Application.OpenForms) seen.Add(f);
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (seen.Contains(f) || !f.Visible) continue;
+                    seen.Add(f);
+                    FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                    if (text != null)
+                    {
+                        Messages.Add((string)text.GetValue(f));
+                        string answer = queue.Count > 0 ? queue.Dequeue() : "OK";
+                        Button button = f.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == answer);
+                        if (button != null) button.PerformClick(); else f.Close();
+                    }
+                    else if (onForm != null)
+                    {
+                        onForm(f);
+                    }
+                    else
+                    {
+                        f.Close();
+                    }
+                }
+            };
+            timer.Start();
+            try { work(); } finally { timer.Stop(); timer.Dispose(); }
+        }
+    }
+}
