@@ -147,6 +147,7 @@ namespace POSConfig
             nfc.EDCType = cbTender.SelectedIndex;
             nfc.BatchTimestamp = DateTime.Now.ToString("yyyyMMddHHmmss");
             nfc.ProcessBatch();
+            this.Enabled = true;   // the wait window's modal loop ran on its own thread and may leave this window disabled
             ShowResult(nfc, "Credit:" + nfc.CreditCount + "/" + nfc.CreditAmount + " Debit:" + nfc.DebitCount + "/" + nfc.DebitAmount);
         }
 

@@ -283,7 +283,7 @@ namespace POSConfig
             Thread.Sleep(100);
             try
             {
-                waitform_sample1.Hide();
+                waitform_sample1.Invoke(new MethodInvoker(waitform_sample1.Hide));
             }
             catch
             { }

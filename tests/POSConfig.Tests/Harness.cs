@@ -32,6 +32,7 @@ namespace POSConfig.Tests
             CNN.OrderTypeTB = new DataTable();
             CNN.spMethodTB = new DataTable();
             CNN.UserName = "jalnoto";
+            CNN.ECRSN = "";
             Messages.Clear();
         }
 
@@ -94,9 +95,20 @@ namespace POSConfig.Tests
         public static void Click(Control parent, string name)
         {
             Button button = Find<Button>(parent, name);
+            for (int i = 0; i < 50 && !(button.Visible && button.Enabled); i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(100);
+            }
             Assert.True(button.Visible && button.Enabled, name + " is not clickable");
             button.PerformClick();
             Application.DoEvents();
+        }
+
+        private static string MessageText(Form f)
+        {
+            FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+            return text == null ? null : (string)text.GetValue(f);
         }
 
         /// <summary>
@@ -111,26 +123,21 @@ namespace POSConfig.Tests
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 };
             timer.Tick += (s, e) =>
             {
-                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                List<Form> open = Application.OpenForms.Cast<Form>().Where(f => f.Visible && !seen.Contains(f) && !f.InvokeRequired).ToList();
+                List<Form> boxes = open.Where(f => MessageText(f) != null).ToList();
+                foreach (Form f in boxes)
                 {
-                    if (seen.Contains(f) || !f.Visible) continue;
                     seen.Add(f);
-                    FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                    if (text != null)
-                    {
-                        Messages.Add((string)text.GetValue(f));
-                        string answer = queue.Count > 0 ? queue.Dequeue() : "OK";
-                        Button button = f.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == answer);
-                        if (button != null) button.PerformClick(); else f.Close();
-                    }
-                    else if (onForm != null)
-                    {
-                        onForm(f);
-                    }
-                    else
-                    {
-                        f.Close();
-                    }
+                    Messages.Add(MessageText(f));
+                    string answer = queue.Count > 0 ? queue.Dequeue() : "OK";
+                    Button button = f.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == answer);
+                    if (button != null) button.PerformClick(); else f.Close();
+                }
+                if (boxes.Count > 0 || Application.OpenForms.Cast<Form>().Any(f => f.Visible && MessageText(f) != null)) return;
+                foreach (Form f in open)
+                {
+                    seen.Add(f);
+                    if (onForm != null) onForm(f); else f.Close();
                 }
             };
             timer.Start();
