@@ -19,6 +19,7 @@ mysql -uroot <<SQL
 DROP DATABASE IF EXISTS jalnotodb; CREATE DATABASE jalnotodb DEFAULT CHARACTER SET utf8;
 DROP DATABASE IF EXISTS jalnotolog; CREATE DATABASE jalnotolog DEFAULT CHARACTER SET utf8;
 DROP DATABASE IF EXISTS jalnoto;
+DROP USER IF EXISTS jalnoto@'%';
 ALTER USER root@localhost IDENTIFIED VIA mysql_native_password USING PASSWORD('$pass') OR unix_socket;
 CREATE USER IF NOT EXISTS jalnoto@localhost IDENTIFIED BY '$pass';
 CREATE USER IF NOT EXISTS posuser@localhost IDENTIFIED BY '$pass';
@@ -27,6 +28,7 @@ GRANT ALL ON jalnotodb.* TO posuser@localhost;
 FLUSH PRIVILEGES;
 SQL
 cat "$here/menu.sql" "$here/printerprev.sql" "$here/jalnotodb.sql" | mysql -uroot jalnotodb
+mysql -uroot jalnotolog < "$here/jalnotolog.sql"
 fi
 mkdir -p "$out"
 [ $reset = 1 ] && rm -f "$out/Config.db" "$out/Jalnotote.db"

@@ -500,7 +500,7 @@ namespace POSConfig
         {
             Process p = new Process();
             p.StartInfo.FileName = "cmd.exe";
-            p.StartInfo.WorkingDirectory = workingDirectory;
+            p.StartInfo.WorkingDirectory = workingDirectory.TrimEnd('\\');
             p.StartInfo.UseShellExecute = false;
             p.StartInfo.RedirectStandardInput = true;
             p.StartInfo.RedirectStandardOutput = true;
@@ -633,9 +633,9 @@ namespace POSConfig
         public static void WriteFile(string filename, string filemess, string filetype)
         {
             string FilePath;
-            int reln = System.Windows.Forms.Application.ExecutablePath.LastIndexOf("\\");
+            int reln = System.Windows.Forms.Application.ExecutablePath.LastIndexOf(Path.DirectorySeparatorChar);
             FilePath = System.Windows.Forms.Application.ExecutablePath.Substring(0, reln);
-            FileInfo fi = new FileInfo(FilePath + "\\" + filename + "." + filetype.Trim());
+            FileInfo fi = new FileInfo(FilePath + Path.DirectorySeparatorChar + filename + "." + filetype.Trim());
             FileStream fs;
             if (!fi.Exists)
             {
@@ -654,9 +654,9 @@ namespace POSConfig
         public static void WriteFile2(string filename, string filemess, string filetype)
         {
             string FilePath;
-            int reln = System.Windows.Forms.Application.ExecutablePath.LastIndexOf("\\");
+            int reln = System.Windows.Forms.Application.ExecutablePath.LastIndexOf(Path.DirectorySeparatorChar);
             FilePath = System.Windows.Forms.Application.ExecutablePath.Substring(0, reln);
-            FileInfo fi = new FileInfo(FilePath + "\\" + filename + "." + filetype.Trim());
+            FileInfo fi = new FileInfo(FilePath + Path.DirectorySeparatorChar + filename + "." + filetype.Trim());
             FileStream fs;
             if (!fi.Exists)
             {

@@ -150,6 +150,10 @@ namespace POSConfig
             try
             {
                 DbDataAdapter adapter = Adapter(conn, sql);
+                foreach (DataRow row in table.Rows)
+                {
+                    if (row.HasVersion(DataRowVersion.Proposed)) row.EndEdit();   // a grid row still in edit
+                }
                 if (table.GetChanges() != null)
                 {
                     if (conn is MySqlConnection) new MySqlCommandBuilder((MySqlDataAdapter)adapter);

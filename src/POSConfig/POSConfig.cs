@@ -181,9 +181,9 @@ namespace POSConfig
                 StringBuilder cmdstr = new StringBuilder();
                 StringBuilder sb = new StringBuilder();
                 sb.AppendFormat("jalnoto21{0}", DateTime.Now.ToString("yyyyMMddHHmmss"));//jalnotoyyyyMMddHHmmss ,jalnotodate
-                int cmdstrpos = Application.ExecutablePath.LastIndexOf(@"\");
+                int cmdstrpos = Application.ExecutablePath.LastIndexOf(Path.DirectorySeparatorChar);
                 string strExecPatch = Application.ExecutablePath.Substring(0, cmdstrpos);
-                string directory2_1 = strExecPatch + @"\" + sb + ".sql";
+                string directory2_1 = strExecPatch + Path.DirectorySeparatorChar + sb + ".sql";
                 cmdstr.AppendFormat(@"mysqldump --quick --host=" + CNN.ServerName + " --default-character-set=utf8 --lock-tables --verbose --opt --complete-insert --force --port=3306 --user=" + CNN.UserName + " --password=" + CNN.UserPass + "  jalnoto -r \"{0}\"", directory2_1);
                 //执行Mysql.exe的语句
                 string mysqlcmd = cmdstr.ToString();

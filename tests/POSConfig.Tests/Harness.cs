@@ -105,6 +105,16 @@ namespace POSConfig.Tests
             Application.DoEvents();
         }
 
+        /// <summary>Types a path into a file dialog and presses its Open or Save button.</summary>
+        public static void ChooseFile(Form dialog, string path)
+        {
+            List<Control> all = new List<Control>();
+            Stack<Control> todo = new Stack<Control>(new Control[] { dialog });
+            while (todo.Count > 0) { Control c = todo.Pop(); all.Add(c); foreach (Control k in c.Controls) todo.Push(k); }
+            all.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+            all.OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
+        }
+
         private static string MessageText(Form f)
         {
             FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
@@ -119,6 +129,7 @@ namespace POSConfig.Tests
         {
             Queue<string> queue = new Queue<string>(answers);
             HashSet<Form> seen = new HashSet<Form>();
+            Exception error = null;
             foreach (Form f in Application.OpenForms) seen.Add(f);
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 };
             timer.Tick += (s, e) =>
@@ -137,11 +148,20 @@ namespace POSConfig.Tests
                 foreach (Form f in open)
                 {
                     seen.Add(f);
-                    if (onForm != null) onForm(f); else f.Close();
+                    try
+                    {
+                        if (onForm != null) onForm(f); else f.Close();
+                    }
+                    catch (Exception ex)
+                    {
+                        error = error ?? ex;
+                        f.Close();
+                    }
                 }
             };
             timer.Start();
             try { work(); } finally { timer.Stop(); timer.Dispose(); }
+            if (error != null) throw new Exception(error.Message, error);
         }
     }
 }

@@ -1001,7 +1001,7 @@ namespace POSConfig
             {
                 try
                 {
-                    dataGridView1.Rows.RemoveAt(RowIndex);
+                    ((DataRowView)dataGridView1.Rows[RowIndex].DataBoundItem).Delete();
                     btTbSave.Enabled = true;
                     btDisChange.Enabled = true;
 

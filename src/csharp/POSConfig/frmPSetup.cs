@@ -345,7 +345,7 @@ namespace POSConfig
 			}
 			if (i < 0) return;
 			
-			dgPrintSetup.Rows.RemoveAt(i);
+			((DataRowView)dgPrintSetup.Rows[i].DataBoundItem).Delete();
 		}
 
 		private bool editrow(DataRow myDataRow)

@@ -234,7 +234,6 @@ namespace POSConfig
 		private void btClose_Click(object sender, EventArgs e)
 		{
 			Close();
-			base.Dispose();
 		}
 
 		private void setLang()
