@@ -11,7 +11,7 @@ INSERT INTO config VALUES
 (8,'ThirdLanguageName','',1,1,'第三语言','Third language','第三语言名称',0),
 (9,'DirectAccessMysqlNotNeedSqliteMenu','0',1,1,'直接读取MySQL菜单','Read menu from MySQL','直接读取MySQL菜单，不需要SQLite菜单',1),
 (10,'NetOrderDb','',1,1,'网单数据库','Net order database','网单数据库名',0),
-(11,'NetOrderLink','',1,1,'网单网址','Net order link','网单网址',0),
+(11,'NetOrderLink','http://127.0.0.1:8088',1,1,'网单网址','Net order link','网单网址',0),
 (12,'SeparateNoForEachType','0',2,1,'每种餐类单独编号','Number each order type','每种餐类单独编号',1),
 (13,'SeparateNoForDelivery','0',2,1,'外送单独编号','Number delivery apart','外送单独编号',1),
 (14,'SeparateNoForDineIn','0',2,1,'堂吃单独编号','Number dine in apart','堂吃单独编号',1),
@@ -31,7 +31,7 @@ INSERT INTO languages VALUES
 (4,'Total','Total','總計'),
 (5,'English/Chinese','English/Chinese','英文/中文');
 CREATE TABLE printers (id INTEGER PRIMARY KEY, Pname varchar(100) default '', Lname varchar(50) default '', Language varchar(10) default '2', eatincopies int default 1, carryoutcopies int default 1, kitchencopies int default 1, PrinterPort varchar(100) default '');
-INSERT INTO printers VALUES (1,'Receipt','Cashier','2',1,1,0,'127.0.0.1');
+INSERT INTO printers VALUES (1,'PDF','Cashier','2',1,1,0,'127.0.0.1');
 CREATE TABLE SpecialMethod (id INTEGER PRIMARY KEY, seq int default 0, cnname varchar(20) default '', enname varchar(20) default '');
 INSERT INTO SpecialMethod VALUES (1,1,'(清除)','(Clear)'),(2,2,'加','Add'),(3,3,'多','More'),(4,4,'换','Sub'),(5,5,'少','Less'),(6,6,'不要','No'),(7,7,'跟','With'),(8,8,'只要','Only');
 CREATE TABLE ordertype (id INTEGER PRIMARY KEY, cnname varchar(20) default '', enname varchar(20) default '', isenable int default 1);

@@ -500,7 +500,7 @@ namespace POSConfig
         {
             Process p = new Process();
             p.StartInfo.FileName = "cmd.exe";
-            p.StartInfo.WorkingDirectory = workingDirectory.TrimEnd('\\');
+            p.StartInfo.WorkingDirectory = Directory.Exists(workingDirectory.TrimEnd('\\')) ? workingDirectory.TrimEnd('\\') : "";
             p.StartInfo.UseShellExecute = false;
             p.StartInfo.RedirectStandardInput = true;
             p.StartInfo.RedirectStandardOutput = true;

@@ -19,11 +19,19 @@ namespace POSConfig.Tests
         public static readonly string Dir = AppDomain.CurrentDomain.BaseDirectory;
         public static readonly List<string> Messages = new List<string>();
 
-        public static void Reset()
+        public static readonly string Root = FindRoot();
+
+        private static string FindRoot()
         {
             string root = Dir;
             while (!File.Exists(Path.Combine(root, "db", "setup.sh"))) root = Path.GetDirectoryName(root.TrimEnd('/'));
-            Sh("sh \"" + Path.Combine(root, "db", "setup.sh") + "\" --reset \"" + Dir + "\"");
+            Environment.SetEnvironmentVariable("PATH", Path.Combine(root, "stubs") + ":" + Environment.GetEnvironmentVariable("PATH"));
+            return root;
+        }
+
+        public static void Reset()
+        {
+            Sh("sh \"" + Path.Combine(Root, "db", "setup.sh") + "\" --reset \"" + Dir + "\"");
             Directory.SetCurrentDirectory(Dir);
             CNN.DTconfig = new DataTable();
             CNN.DtLang = new DataTable();
@@ -44,6 +52,14 @@ namespace POSConfig.Tests
             p.WaitForExit();
             Assert.True(p.ExitCode == 0, command + ": " + output);
             return output;
+        }
+
+        /// <summary>Starts a stand-in from stubs/ (python3); the caller kills it.</summary>
+        public static Process Stub(string script, string arguments)
+        {
+            Process p = Process.Start(new ProcessStartInfo("python3", "\"" + Path.Combine(Root, "stubs", script) + "\" " + arguments) { UseShellExecute = false });
+            Thread.Sleep(700);
+            return p;
         }
 
         public static string Sql(string sql, string db = "jalnotodb")
@@ -115,6 +131,14 @@ namespace POSConfig.Tests
             all.OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
         }
 
+        /// <summary>Chooses a folder in a folder dialog and presses OK.</summary>
+        public static void ChooseFolder(Form dialog, string path)
+        {
+            object owner = dialog.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
+            ((FolderBrowserDialog)owner).SelectedPath = path;
+            dialog.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick();
+        }
+
         private static string MessageText(Form f)
         {
             FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
@@ -140,7 +164,7 @@ namespace POSConfig.Tests
                 {
                     seen.Add(f);
                     Messages.Add(MessageText(f));
-                    string answer = queue.Count > 0 ? queue.Dequeue() : "OK";
+                    string answer = error != null ? "No" : queue.Count > 0 ? queue.Dequeue() : "OK";
                     Button button = f.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == answer);
                     if (button != null) button.PerformClick(); else f.Close();
                 }

@@ -230,7 +230,7 @@ namespace POSConfig.Tests
                 else Harness.ChooseFile(f, Path.GetFullPath("Config2.db"));
             }));
             File.Delete("Config2.db");
-            Assert.Contains("## : 1,【Receipt】,", shown);
+            Assert.Contains("## : 1,【PDF】,", shown);
             Assert.Contains("【Kitchen】", shown);
             Assert.Contains("### 【缺少】: 23,NewKey,", shown);
         }

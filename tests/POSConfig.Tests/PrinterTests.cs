@@ -26,7 +26,7 @@ namespace POSConfig.Tests
             WithPrinterSetup(f =>
             {
                 DataGridView grid = Harness.Find<DataGridView>(f, "dgPrintSetup");
-                Assert.Equal("Receipt", grid.Rows[0].Cells["Pname"].Value);
+                Assert.Equal("PDF", grid.Rows[0].Cells["Pname"].Value);
                 Assert.False(Harness.Find<Button>(f, "btPrv").Visible);
                 Harness.Click(f, "bndelete");
                 Harness.Click(f, "bnsave");
@@ -52,6 +52,35 @@ namespace POSConfig.Tests
             Assert.True(previewLines > 0);
             Assert.Equal("0", Harness.Lite("Config.db", "select content from printerprev where linename='PrintVoidInformationToPackage'"));
             Assert.Equal("1", Harness.Lite("Config.db", "select content from printerprev where linename='PackagePrintLanguage'"));
+        }
+    
+        private static void ChoosePrinter(Form dialog, string printer)
+        {
+            ComboBox printers = dialog.Controls.OfType<GroupBox>().First(g => g.Text == "Printer").Controls.OfType<ComboBox>().Single();
+            printers.SelectedItem = printer;
+            dialog.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick();
+        }
+
+        [Fact]
+        public void NewPrinterEditAndPagePrint()
+        {
+            string pdfs = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
+            int before = Directory.Exists(pdfs) ? Directory.GetFiles(pdfs, "*.pdf").Length : 0;
+            WithPrinterSetup(f =>
+            {
+                DataGridView grid = Harness.Find<DataGridView>(f, "dgPrintSetup");
+                Harness.Answer(() => Harness.Click(f, "bnNew"), d => ChoosePrinter(d, "PDF"));
+                Assert.Equal("PDF", grid.Rows[1].Cells["Pname"].Value);
+                grid.CurrentCell = grid.Rows[0].Cells["Pname"];
+                Harness.Answer(() => Harness.Click(f, "bnedit"), d => ChoosePrinter(d, "Kitchen"));
+                Assert.Equal("Kitchen", grid.Rows[0].Cells["Pname"].Value);
+                Harness.Answer(() => Harness.Click(f, "bnPrint"));
+                Harness.Click(f, "bnsave");
+            });
+            Assert.Equal("Kitchen|127.0.0.1\nPDF|", Harness.Lite("Config.db", "select Pname, PrinterPort from printers order by id"));
+            Assert.Equal("发送打印数据完成。", Harness.Messages.Single());
+            for (int i = 0; i < 100 && Directory.GetFiles(pdfs, "*.pdf").Length == before; i++) System.Threading.Thread.Sleep(100);
+            Assert.Equal(before + 1, Directory.GetFiles(pdfs, "*.pdf").Length);
         }
     }
 }
