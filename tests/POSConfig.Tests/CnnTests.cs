@@ -64,5 +64,52 @@ namespace POSConfig.Tests
             Assert.Equal(12, CNN.getTodaysID(7));
             Assert.Equal(-1, CNN.getTodaysID(99));
         }
+    
+        [Fact]
+        public void DbClassReportsFailuresAndKeepsValues()
+        {
+            DbClass wrong = new DbClass("localhost", "jalnoto", "wrong", "jalnotodb", "utf8");
+            Assert.False(wrong.status);
+            Assert.Contains("Access denied", wrong.ErrMess);
+
+            DbClass db = new DbClass("localhost", "jalnoto", CNN.UserPass, "jalnotodb", "utf8");
+            Assert.True(db.status);
+            Assert.Equal(-1, db.UpdateDB(db.Mysqlconn, "delete from nosuchtable"));
+            Assert.Contains("nosuchtable", db.ErrMess);
+            Assert.Equal(1, db.UpdateDB(db.Mysqlconn, "update employee set password='1' where staffid=0", null));
+            string name = "kept";
+            int id = 5;
+            db.readfill(db.Mysqlconn, ref name, "select name from employee where staffid=9");
+            db.readfill(db.Mysqlconn, ref id, "select EndDate from employee where staffid=0");
+            Assert.Equal("kept", name);
+            Assert.Equal(5, id);
+            db.readfill(db.Mysqlconn, ref id, "select count(*) from employee");
+            Assert.Equal(1, id);
+            db.Mysqlconn.Close();
+        }
+
+        [Fact]
+        public void DbFillInsertsFreshRowsOrAppliesEdits()
+        {
+            DbClass db = new DbClass("Config.db");
+            DataTable table = new DataTable();
+            db.TableFill(db.Sqliteconn, "select * from ordertype", ref table);
+            db.UpdateDB(db.Sqliteconn, "delete from ordertype");
+            Assert.Equal(7, db.dbfill(db.Sqliteconn, "select * from ordertype", table));
+            Assert.Equal(-1, db.dbfill(db.Sqliteconn, "select * from ordertype", table));
+
+            db.TableFill(db.Sqliteconn, "select * from ordertype", ref table);
+            table.PrimaryKey = new[] { table.Columns["id"] };
+            table.Rows.Find(2)["enname"] = "Waiting";
+            table.Rows.Find(6).Delete();
+            DataRow row = table.NewRow();
+            row["id"] = 7;
+            row["cnname"] = "網單";
+            table.Rows.Add(row);
+            Assert.Equal(3, db.dbfill2(db.Sqliteconn, "select * from ordertype", table, "ordertype"));
+            db.Sqliteconn.Close();
+            Assert.Equal("0|1|2|3|4|5|7", Harness.Lite("Config.db", "select group_concat(id, '|') from ordertype"));
+            Assert.Equal("Waiting", Harness.Lite("Config.db", "select enname from ordertype where id=2"));
+        }
     }
 }

@@ -158,24 +158,5 @@ namespace POSConfig.Tests
             Assert.StartsWith("ERROR ", Harness.Messages[1]);
             Assert.Equal("", CNN.ECRSN);
         }
-
-        [Fact]
-        public void OrderFilterChoosesTheOrderType()
-        {
-            Harness.Run(() =>
-            {
-                frmOrderFilter filter = new frmOrderFilter();
-                filter.OrderType = 3;
-                Harness.Answer(() => filter.ShowDialog(), null);
-                Assert.False(filter.status);
-                Assert.Equal(3, filter.OrderType);
-                filter = new frmOrderFilter();
-                filter.OrderType = 3;
-                filter.Load += (s, e) => { Harness.Find<ListBox>(filter, "lbOrderType").SelectedIndex = 1; Harness.Click(filter, "btOK"); };
-                filter.ShowDialog();
-                Assert.True(filter.status);
-                Assert.Equal(1, filter.OrderType);
-            });
-        }
     }
 }

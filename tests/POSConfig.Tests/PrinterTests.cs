@@ -54,6 +54,23 @@ namespace POSConfig.Tests
             Assert.Equal("1", Harness.Lite("Config.db", "select content from printerprev where linename='PackagePrintLanguage'"));
         }
     
+        [Fact]
+        public void OrderTypeChoiceOfThePreview()
+        {
+            CNN.SaveConfig("DBname", "jalnoto");
+            int shownType = -1;
+            WithPrinterSetup(f => Harness.Answer(() => Harness.Click(f, "btPrv"), p =>
+            {
+                CheckBox deliveryCharge = Harness.Find<CheckBox>(p, "chDcharge"), dineInNo = Harness.Find<CheckBox>(p, "chDineInOrderNo");
+                Harness.Answer(() => Harness.Click(p, "btOrderType"), o => { shownType = Harness.Find<ListBox>(o, "lbOrderType").SelectedIndex; Harness.Click(o, "btCancel"); });
+                Assert.True(deliveryCharge.Enabled && !dineInNo.Enabled);
+                Harness.Answer(() => Harness.Click(p, "btOrderType"), o => { Harness.Find<ListBox>(o, "lbOrderType").SelectedIndex = 1; Harness.Click(o, "btOK"); });
+                Assert.True(!deliveryCharge.Enabled && dineInNo.Enabled);
+                Harness.Click(p, "btClose");
+            }));
+            Assert.Equal(0, shownType);
+        }
+
         private static void ChoosePrinter(Form dialog, string printer)
         {
             ComboBox printers = dialog.Controls.OfType<GroupBox>().First(g => g.Text == "Printer").Controls.OfType<ComboBox>().Single();
