@@ -25,16 +25,10 @@ namespace POSConfig
             dgKeys.AllowUserToAddRows = false;
             dgKeys.ReadOnly = true;
             btTurn = new Button();
-            btTurn.Name = "btTurn";
-            btTurn.Text = "转换";
-            btTurn.Location = new Point(552, 516);
-            btTurn.Size = new Size(100, 32);
+            CNN.SetMyButton(btTurn, "btTurn", "转换", 552, 516, 100, 32, 1, FlatStyle.Standard);
             btTurn.Click += new EventHandler(this.btTurn_Click);
             btClose = new Button();
-            btClose.Name = "btClose";
-            btClose.Text = "关闭";
-            btClose.Location = new Point(672, 516);
-            btClose.Size = new Size(100, 32);
+            CNN.SetMyButton(btClose, "btClose", "关闭", 672, 516, 100, 32, 2, FlatStyle.Standard);
             btClose.Click += new EventHandler(this.btClose_Click);
             this.Controls.Add(dgKeys);
             this.Controls.Add(btTurn);

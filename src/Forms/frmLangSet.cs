@@ -21,16 +21,10 @@ namespace POSConfig
             dgLang.Size = new Size(764, 500);
             dgLang.AllowUserToAddRows = false;
             btSave = new Button();
-            btSave.Name = "btSave";
-            btSave.Text = "保存";
-            btSave.Location = new Point(552, 516);
-            btSave.Size = new Size(100, 32);
+            CNN.SetMyButton(btSave, "btSave", "保存", 552, 516, 100, 32, 1, FlatStyle.Standard);
             btSave.Click += new EventHandler(this.btSave_Click);
             btClose = new Button();
-            btClose.Name = "btClose";
-            btClose.Text = "关闭";
-            btClose.Location = new Point(672, 516);
-            btClose.Size = new Size(100, 32);
+            CNN.SetMyButton(btClose, "btClose", "关闭", 672, 516, 100, 32, 2, FlatStyle.Standard);
             btClose.Click += new EventHandler(this.btClose_Click);
             this.Controls.Add(dgLang);
             this.Controls.Add(btSave);

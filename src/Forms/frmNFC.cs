@@ -38,8 +38,7 @@ namespace POSConfig
             txtInvNum = AddTextBox("txtInvNum", 110, 298);
             AddButton("btTrans", "交易测试", 110, 330, new EventHandler(this.btTrans_Click));
             AddButton("btBatch", "批次结算", 230, 330, new EventHandler(this.btBatch_Click));
-            lbResult = AddLabel("", 8, 372);
-            lbResult.Name = "lbResult";
+            lbResult = AddControl(new Label(), "lbResult", 8, 372);
             lbResult.Size = new Size(360, 40);
             AddButton("btClose", "关闭", 230, 420, new EventHandler(this.btClose_Click));
             this.ClientSize = new Size(380, 460);
@@ -48,23 +47,17 @@ namespace POSConfig
             this.Load += new EventHandler(this.frmNFC_Load);
         }
 
-        private Label AddLabel(string text, int x, int y)
+        private void AddLabel(string text, int x, int y)
         {
-            Label label = new Label();
+            Label label = AddControl(new Label(), "", x, y);
             label.Text = text;
-            label.Location = new Point(x, y);
             label.AutoSize = true;
-            this.Controls.Add(label);
-            return label;
         }
 
         private TextBox AddTextBox(string name, int x, int y)
         {
-            TextBox textBox = new TextBox();
-            textBox.Name = name;
-            textBox.Location = new Point(x, y);
+            TextBox textBox = AddControl(new TextBox(), name, x, y);
             textBox.Size = new Size(220, 22);
-            this.Controls.Add(textBox);
             return textBox;
         }
 
@@ -80,10 +73,10 @@ namespace POSConfig
 
         private void AddButton(string name, string text, int x, int y, EventHandler click)
         {
-            Button button = AddControl(new Button(), name, x, y);
-            button.Text = text;
-            button.Size = new Size(100, 30);
+            Button button = new Button();
+            CNN.SetMyButton(button, name, text, x, y, 100, 30, this.Controls.Count, FlatStyle.Standard);
             button.Click += click;
+            this.Controls.Add(button);
         }
 
         private T AddControl<T>(T control, string name, int x, int y) where T : Control

@@ -26,16 +26,10 @@ namespace POSConfig
                 lbOrderType.Items.Add(CNN.OrdertypesCn[i] + " " + CNN.OrdertypesEn[i]);
             }
             btOK = new Button();
-            btOK.Name = "btOK";
-            btOK.Text = "OK";
-            btOK.Location = new Point(8, 196);
-            btOK.Size = new Size(120, 32);
+            CNN.SetMyButton(btOK, "btOK", "OK", 8, 196, 120, 32, 1, FlatStyle.Standard);
             btOK.Click += new EventHandler(this.btOK_Click);
             btCancel = new Button();
-            btCancel.Name = "btCancel";
-            btCancel.Text = "关闭";
-            btCancel.Location = new Point(152, 196);
-            btCancel.Size = new Size(120, 32);
+            CNN.SetMyButton(btCancel, "btCancel", "关闭", 152, 196, 120, 32, 2, FlatStyle.Standard);
             btCancel.Click += new EventHandler(this.btCancel_Click);
             this.Controls.Add(lbOrderType);
             this.Controls.Add(btOK);

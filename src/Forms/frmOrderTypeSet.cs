@@ -20,16 +20,10 @@ namespace POSConfig
             dgOrderType = NewGrid("dgOrderType", 8);
             dgSpMethod = NewGrid("dgSpMethod", 396);
             btSave = new Button();
-            btSave.Name = "btSave";
-            btSave.Text = "保存";
-            btSave.Location = new Point(552, 416);
-            btSave.Size = new Size(100, 32);
+            CNN.SetMyButton(btSave, "btSave", "保存", 552, 416, 100, 32, 1, FlatStyle.Standard);
             btSave.Click += new EventHandler(this.btSave_Click);
             btClose = new Button();
-            btClose.Name = "btClose";
-            btClose.Text = "关闭";
-            btClose.Location = new Point(672, 416);
-            btClose.Size = new Size(100, 32);
+            CNN.SetMyButton(btClose, "btClose", "关闭", 672, 416, 100, 32, 2, FlatStyle.Standard);
             btClose.Click += new EventHandler(this.btClose_Click);
             this.Controls.Add(btSave);
             this.Controls.Add(btClose);

@@ -24,10 +24,7 @@ namespace POSConfig
             txtMess.Size = new Size(764, 500);
             txtMess.Text = message.Replace("\r\n", "\n").Replace("\n", "\r\n");
             btClose = new Button();
-            btClose.Name = "btClose";
-            btClose.Text = "关闭";
-            btClose.Location = new Point(672, 516);
-            btClose.Size = new Size(100, 32);
+            CNN.SetMyButton(btClose, "btClose", "关闭", 672, 516, 100, 32, 1, FlatStyle.Standard);
             btClose.Click += new EventHandler(this.btClose_Click);
             this.Controls.Add(txtMess);
             this.Controls.Add(btClose);
