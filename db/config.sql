@@ -19,10 +19,9 @@ INSERT INTO config VALUES
 (16,'NotTrimSubItemBlankPreString','0',2,1,'不去除子项空格','Keep sub item blanks','不去除子项前空格',1),
 (17,'OrderTypeForPrice3','-1',2,1,'价格3餐类','Order type for price 3','使用价格3的餐类',0),
 (18,'CanadaTax','0',3,1,'加拿大税','Canada tax','加拿大税 GST/PST',1),
-(19,'PackageCkeckPrintDishDiscount','0',3,1,'打印菜折扣','Print dish discount','打包单打印菜折扣',1),
+(19,'PackageCkeckPrintDishDiscount','0',5,1,'打印菜折扣','Print dish discount','打包单打印菜折扣',1),
 (20,'creditcardpayment','1',4,1,'信用卡付款','Credit card payment','使用信用卡付款',1),
-(21,'TextForTip','Tip',6,1,'小费文字','Tip text','小费文字',0),
-(22,'PrintCopies','1',5,1,'打印张数','Print copies','打印张数',0);
+(21,'TextForTip','Tip',6,1,'小费文字','Tip text','小费文字',0);
 CREATE TABLE languages (id INTEGER PRIMARY KEY, BaseTxt varchar(255) NOT NULL, EnTxt varchar(255) default '', CnTxt varchar(255) default '');
 INSERT INTO languages VALUES
 (1,'Save','Save','保存'),

@@ -39,7 +39,7 @@ namespace POSConfig.Tests
             {
                 DataGridView grid = Harness.Find<DataGridView>(form, "dgview");
                 string[] radios = { "rdBaseSet", "rdSystemSet", "rdOrderSet", "rdTaxSet", "rdPaySet", "rdPrintSet", "rdTipSet" };
-                int[] counts = { 4, 7, 6, 2, 1, 1, 1 };
+                int[] counts = { 4, 7, 6, 1, 1, 1, 1 };
                 for (int i = 0; i < radios.Length; i++)
                 {
                     Harness.Find<RadioButton>(form, radios[i]).Checked = true;
@@ -51,7 +51,7 @@ namespace POSConfig.Tests
                 Harness.Click(form, "btSave");
             });
             Assert.Equal("Gratuity", Harness.Lite("Config.db", "select configvalue from config where configkey='TextForTip'"));
-            Assert.Equal("22", Harness.Lite("Config.db", "select count(*) from config"));
+            Assert.Equal("21", Harness.Lite("Config.db", "select count(*) from config"));
         }
 
         [Fact]
@@ -204,7 +204,7 @@ namespace POSConfig.Tests
         {
             File.Copy("Config.db", "Config2.db", true);
             Harness.Lite("Config2.db", "insert into languages values (6,'Refund','Refund','退款'), (7,'Close','Close','关闭');"
-                + "insert into config values (23,'NewKey','5',1,1,'新','New','新设置',0); update printers set Pname='Kitchen' where id=1");
+                + "insert into config values (22,'NewKey','5',1,1,'新','New','新设置',0); update printers set Pname='Kitchen' where id=1");
         }
 
         [Fact]
@@ -232,7 +232,7 @@ namespace POSConfig.Tests
             File.Delete("Config2.db");
             Assert.Contains("## : 1,【PDF】,", shown);
             Assert.Contains("【Kitchen】", shown);
-            Assert.Contains("### 【缺少】: 23,NewKey,", shown);
+            Assert.Contains("### 【缺少】: 22,NewKey,", shown);
         }
 
         [Fact]

@@ -193,7 +193,7 @@ namespace POSConfig.Tests
             Assert.Contains("\"8888\"", File.ReadAllText(Path.Combine(store, "demo", "employee.json")));
             Newtonsoft.Json.Linq.JObject config = Newtonsoft.Json.Linq.JObject.Parse(File.ReadAllText(Path.Combine(store, "demo", "config.json")));
             Assert.Equal("configkey", (string)config["config_f"]["1"]);
-            Assert.Equal(22, ((Newtonsoft.Json.Linq.JArray)config["config"]).Count);
+            Assert.Equal(21, ((Newtonsoft.Json.Linq.JArray)config["config"]).Count);
             Assert.True(File.Exists(Path.Combine(store, "demo", "languages.json")));
         }
 
