@@ -54,11 +54,15 @@ namespace POSConfig.Tests
             return output;
         }
 
-        /// <summary>Starts a stand-in from stubs/ (python3); the caller kills it.</summary>
-        public static Process Stub(string script, string arguments)
+        /// <summary>Starts a stand-in server from stubs/ (python3) and waits for its port; the caller kills it.</summary>
+        public static Process Stub(string script, string arguments, int port)
         {
-            Process p = Process.Start(new ProcessStartInfo("python3", "\"" + Path.Combine(Root, "stubs", script) + "\" " + arguments) { UseShellExecute = false });
-            Thread.Sleep(700);
+            Process p = Process.Start(new ProcessStartInfo("python3", "\"" + Path.Combine(Root, "stubs", script) + "\" " + arguments + " " + port) { UseShellExecute = false });
+            for (int i = 0; i < 100; i++)
+            {
+                try { new System.Net.Sockets.TcpClient("127.0.0.1", port).Close(); break; }
+                catch (System.Net.Sockets.SocketException) { Thread.Sleep(100); }
+            }
             return p;
         }
 

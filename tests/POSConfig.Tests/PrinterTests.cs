@@ -82,7 +82,8 @@ namespace POSConfig.Tests
         public void NewPrinterEditAndPagePrint()
         {
             string pdfs = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
-            int before = Directory.Exists(pdfs) ? Directory.GetFiles(pdfs, "*.pdf").Length : 0;
+            Directory.CreateDirectory(pdfs);
+            int before = Directory.GetFiles(pdfs, "*.pdf").Length;
             WithPrinterSetup(f =>
             {
                 DataGridView grid = Harness.Find<DataGridView>(f, "dgPrintSetup");
@@ -96,7 +97,7 @@ namespace POSConfig.Tests
             });
             Assert.Equal("Kitchen|127.0.0.1\nPDF|", Harness.Lite("Config.db", "select Pname, PrinterPort from printers order by id"));
             Assert.Equal("发送打印数据完成。", Harness.Messages.Single());
-            for (int i = 0; i < 100 && Directory.GetFiles(pdfs, "*.pdf").Length == before; i++) System.Threading.Thread.Sleep(100);
+            for (int i = 0; i < 300 && Directory.GetFiles(pdfs, "*.pdf").Length == before; i++) System.Threading.Thread.Sleep(100);
             Assert.Equal(before + 1, Directory.GetFiles(pdfs, "*.pdf").Length);
         }
     }

@@ -168,7 +168,7 @@ namespace POSConfig.Tests
             CNN.SaveConfig("NetOrderLink", "http://127.0.0.1:18088");
             string registered = Out("restaurants.json");
             File.WriteAllText(registered, restaurants);
-            Process server = Harness.Stub("netorder.py", "\"" + registered + "\" \"" + store + "\" 18088");
+            Process server = Harness.Stub("netorder.py", "\"" + registered + "\" \"" + store + "\"", 18088);
             try
             {
                 Harness.Run(() =>
@@ -210,7 +210,7 @@ namespace POSConfig.Tests
         public void RawPrintTestReachesThePrinterPort()
         {
             string received = Out("printer.bin");
-            Process printer = Harness.Stub("printer.py", "\"" + received + "\"");
+            Process printer = Harness.Stub("printer.py", "\"" + received + "\"", 9100);
             try
             {
                 Harness.Run(() =>
