@@ -11,7 +11,7 @@ namespace POSConfig.Tests
         public FormTests() { Harness.Reset(); }
 
         [Fact]
-        public void LoginShowsTheConfigGridAndAWrongPasswordFails()
+        public void LoginByEnterShowsTheConfigGridAndAWrongPasswordFails()
         {
             Harness.Run(() =>
             {
@@ -21,8 +21,10 @@ namespace POSConfig.Tests
                 Assert.Equal("Connect to SQLite: Failure.", Harness.Messages.Single());
                 Assert.False(Harness.Find<Button>(form, "btSave").Visible);
 
-                Harness.Find<TextBox>(form, "textBox2").Text = CNN.UserPass;
-                Harness.Click(form, "button6");
+                TextBox password = Harness.Find<TextBox>(form, "textBox2");
+                password.Text = CNN.UserPass;
+                typeof(Control).GetMethod("OnKeyDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(password, new object[] { new KeyEventArgs(Keys.Enter) });
                 DataGridView grid = Harness.Find<DataGridView>(form, "dgview");
                 Assert.Equal(4, grid.Rows.Count);
                 Assert.Equal("DBname", grid.Rows[0].Cells[3].Value);

@@ -277,7 +277,8 @@ namespace POSConfig.Tests
         public void HistoryMovesOldOrders()
         {
             AddOrders();
-            Harness.Sql("insert into orderdetails (orderid) values (11), (15); insert into invoice (OrderID) values (12); insert into specialdetails (oid) values (13)");
+            Harness.Sql("insert into orderdetails (orderid) values (11), (15); insert into invoice (InvoiceID, OrderID) values (3, 12), (4, 15); insert into specialdetails (oid) values (13);"
+                + "insert into credittransinfomps (InvoiceID, AmountAuthorize) values ('3', 9.5), ('4', 2)");
             Harness.Sql("insert into orders (OrderID, Orderdate) values (5, '" + (DateTime.Now.Year - 4) + "-05-01')");
             WithMain(form => Menu(form, "Year3PostHistory"));
             Assert.Equal("5", Harness.Sql("select group_concat(OrderID) from ordershistory"));
@@ -286,6 +287,7 @@ namespace POSConfig.Tests
             Assert.Equal("5,11,12,13,14", Harness.Sql("select group_concat(OrderID order by OrderID) from ordershistory"));
             Assert.Equal("11\t12\t13", Harness.Sql("select (select orderid from orderdetailshistory), (select OrderID from invoicehistory), (select oid from specialdetailshistory)"));
             Assert.Equal("15", Harness.Sql("select group_concat(orderid) from orderdetails"));
+            Assert.Equal("3\t4", Harness.Sql("select (select group_concat(InvoiceID) from credittransinfompshistory), (select group_concat(InvoiceID) from credittransinfomps)"));
         }
 
         [Fact]
