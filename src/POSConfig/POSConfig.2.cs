@@ -301,7 +301,7 @@ namespace POSConfig
 
             for (int j = 0; j < myDataView.Count; j++)
             {
-                if (CNN.GetBoolean(myDataView[j]["isbool"]))
+                if (CNN.GetBoolean(myDataView[j]["isbool"]) && Type.GetType("Mono.Runtime") == null)
                 {
                     DataGridViewCheckBoxCell chk = new DataGridViewCheckBoxCell();
 

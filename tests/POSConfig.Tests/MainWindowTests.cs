@@ -35,6 +35,7 @@ namespace POSConfig.Tests
         [Fact]
         public void ConfigGridShowsEachCategoryAndSavesAnEdit()
         {
+            string before = Harness.Lite("Config.db", "select configkey || '=' || configvalue from config order by id");
             WithMain(form =>
             {
                 DataGridView grid = Harness.Find<DataGridView>(form, "dgview");
@@ -48,10 +49,19 @@ namespace POSConfig.Tests
                 Assert.Equal("TextForTip", grid.Rows[0].Cells[3].Value);
                 grid.Rows[0].Cells["value"].Value = "Gratuity";
                 grid.EndEdit();
+                Harness.Find<RadioButton>(form, "rdBaseSet").Checked = true;
+                DataGridViewCell flag = grid.Rows[3].Cells["value"];
+                Assert.Equal("IfNeedHostFunction", grid.Rows[3].Cells[3].Value);
+                Assert.Equal("1", flag.FormattedValue);
+                grid.CurrentCell = flag;
+                grid.BeginEdit(true);
+                grid.EditingControl.Text = "0";
+                grid.EndEdit();
                 Harness.Click(form, "btSave");
+                Assert.Equal("0", grid.Rows[3].Cells["value"].FormattedValue);
             });
-            Assert.Equal("Gratuity", Harness.Lite("Config.db", "select configvalue from config where configkey='TextForTip'"));
-            Assert.Equal("21", Harness.Lite("Config.db", "select count(*) from config"));
+            Assert.Equal(before.Replace("TextForTip=Tip", "TextForTip=Gratuity").Replace("IfNeedHostFunction=1", "IfNeedHostFunction=0"),
+                Harness.Lite("Config.db", "select configkey || '=' || configvalue from config order by id"));
         }
 
         [Fact]

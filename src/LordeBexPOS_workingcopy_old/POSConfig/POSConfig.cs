@@ -262,7 +262,7 @@ namespace POSConfig
 
             for (int i = 0; i < MDV.Count; i++)
             {
-                if (CNN.GetBoolean(MDV[i]["isbool"]))
+                if (CNN.GetBoolean(MDV[i]["isbool"]) && Type.GetType("Mono.Runtime") == null)
                 {
                     DataGridViewCheckBoxCell cbc = new DataGridViewCheckBoxCell();
                     dgview.Rows[i].Cells["value"] = cbc;
@@ -280,7 +280,7 @@ namespace POSConfig
 
             for (int i = 0; i < MDV.Count; i++)
             {
-                if (CNN.GetBoolean(MDV[i]["isbool"]))
+                if (CNN.GetBoolean(MDV[i]["isbool"]) && Type.GetType("Mono.Runtime") == null)
                 {
                     DataGridViewCheckBoxCell cbc = new DataGridViewCheckBoxCell();
                     dgview.Rows[i].Cells["value"] = cbc;
