@@ -33,6 +33,8 @@ namespace POSConfig.Tests
         {
             Sh("sh \"" + Path.Combine(Root, "db", "setup.sh") + "\" --reset \"" + Dir + "\"");
             Directory.SetCurrentDirectory(Dir);
+            // Mono's file dialogs open in the folder saved in ~/.mono/mwf_config; one that is gone stops them with a message box.
+            typeof(Form).Assembly.GetType("System.Windows.Forms.MWFConfig").GetMethod("SetValue").Invoke(null, new object[] { "FileDialog", "LastFolder", Dir });
             CNN.DTconfig = new DataTable();
             CNN.DtLang = new DataTable();
             CNN.printertb = new DataTable();
@@ -84,7 +86,9 @@ namespace POSConfig.Tests
             t.SetApartmentState(ApartmentState.STA);
             t.IsBackground = true;
             t.Start();
-            Assert.True(t.Join(seconds * 1000), "UI did not finish in time");
+            if (!t.Join(seconds * 1000))
+                throw new TimeoutException("UI did not finish in time, open: "
+                    + string.Join(" | ", Application.OpenForms.Cast<Form>().Where(f => f.Visible).Select(f => MessageText(f) ?? f.Text)));
             if (error != null) throw new Exception(error.Message, error);
         }
 
@@ -172,7 +176,7 @@ namespace POSConfig.Tests
                     Button button = f.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == answer);
                     if (button != null) button.PerformClick(); else f.Close();
                 }
-                if (boxes.Count > 0 || Application.OpenForms.Cast<Form>().Any(f => f.Visible && MessageText(f) != null)) return;
+                if (boxes.Count > 0 || Application.OpenForms.Cast<Form>().Any(f => f.Visible && !f.InvokeRequired && MessageText(f) != null)) return;
                 foreach (Form f in open)
                 {
                     seen.Add(f);
