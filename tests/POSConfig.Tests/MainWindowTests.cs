@@ -77,6 +77,13 @@ namespace POSConfig.Tests
                 box.Text = "编号";
                 Press(form, "btSearch");
                 Assert.Equal(3, grid.Rows.Count);
+                DataGridViewCell flag = grid.Rows[0].Cells["value"];
+                Assert.Equal("0", flag.FormattedValue);
+                grid.CurrentCell = flag;
+                grid.BeginEdit(true);
+                grid.EditingControl.Text = "1";
+                grid.EndEdit();
+                Assert.Equal("1", flag.FormattedValue);
                 box.Text = "6";
                 Press(form, "button3");
                 Assert.Equal("ComPort", grid.Rows.Cast<DataGridViewRow>().Single().Cells[3].Value);
