@@ -53,10 +53,7 @@ namespace POSConfig.Tests
                 DataGridViewCell flag = grid.Rows[3].Cells["value"];
                 Assert.Equal("IfNeedHostFunction", grid.Rows[3].Cells[3].Value);
                 Assert.Equal("1", flag.FormattedValue);
-                grid.CurrentCell = flag;
-                grid.BeginEdit(true);
-                grid.EditingControl.Text = "0";
-                grid.EndEdit();
+                Edit(flag, "0");
                 Harness.Click(form, "btSave");
                 Assert.Equal("0", grid.Rows[3].Cells["value"].FormattedValue);
             });
@@ -79,10 +76,7 @@ namespace POSConfig.Tests
                 Assert.Equal(3, grid.Rows.Count);
                 DataGridViewCell flag = grid.Rows[0].Cells["value"];
                 Assert.Equal("0", flag.FormattedValue);
-                grid.CurrentCell = flag;
-                grid.BeginEdit(true);
-                grid.EditingControl.Text = "1";
-                grid.EndEdit();
+                Edit(flag, "1");
                 Assert.Equal("1", flag.FormattedValue);
                 box.Text = "6";
                 Press(form, "button3");
@@ -129,11 +123,12 @@ namespace POSConfig.Tests
             Assert.Equal("Fix JalnotoLog.: OK .", Harness.Messages.Single());
         }
 
-        private static void Edit(DataGridView grid, int row, string name)
+        private static void Edit(DataGridViewCell cell, string text)
         {
-            grid.CurrentCell = grid.Rows[row].Cells["name"];
+            DataGridView grid = cell.DataGridView;
+            grid.CurrentCell = cell;
             grid.BeginEdit(true);
-            grid.EditingControl.Text = name;
+            grid.EditingControl.Text = text;
             grid.EndEdit();
         }
 
@@ -155,11 +150,11 @@ namespace POSConfig.Tests
                 Harness.Find<TextBox>(form, "textBox1").Text = "insert into employee (staffid, name) values (5, 'Cook')";
                 Press(form, "button1");
                 Assert.Equal(2, grid.Rows.Cast<DataGridViewRow>().Count(r => !r.IsNewRow));
-                Edit(grid, 0, "Owner");
+                Edit(grid.Rows[0].Cells["name"], "Owner");
                 Press(form, "btTbSave");
                 Assert.Equal("Owner", Harness.Sql("select name from employee where staffid=0"));
 
-                Edit(grid, 1, "Chef");
+                Edit(grid.Rows[1].Cells["name"], "Chef");
                 grid.CurrentCell = grid.Rows[0].Cells["name"];
                 Press(form, "btDisChange", "Yes");
                 Assert.Equal("Cook", grid.Rows[1].Cells["name"].Value);
