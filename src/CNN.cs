@@ -104,7 +104,7 @@ namespace POSConfig
                 if (pair.IndexOf('|') != -1)
                 {
                     string[] parts = pair.Split(new char[] { '|' });
-                    if (oldStr.IndexOf(parts[0]) != -1 && oldStr.IndexOf(parts[1].Substring(0, parts[0].Length + 1)) == -1)
+                    if (oldStr.IndexOf(parts[0]) != -1 && (parts[1].Length <= parts[0].Length || oldStr.IndexOf(parts[1].Substring(0, parts[0].Length + 1)) == -1))
                     {
                         oldStr = oldStr.Replace(parts[0], parts[1]);
                     }
@@ -513,12 +513,21 @@ namespace POSConfig
             return p.StandardError.ReadToEnd();
         }
 
+        public static bool CmdFailed(string result)   //StartCmd 的错误输出除 mysqldump --verbose 的进度行(--)和警告外还有内容: 命令失败
+        {
+            foreach (string line in result.Split('\n'))
+            {
+                if (line.Trim().Length > 0 && !line.StartsWith("--") && line.IndexOf("Warning") == -1) return true;
+            }
+            return false;
+        }
+
         public static bool ExeclsqlFile(string strPatch)  //带合理性判断
         {
             try
             {
                 FileStream fp = new FileStream(strPatch, FileMode.Open, FileAccess.Read);
-                StreamReader sr = new StreamReader(fp, Encoding.ASCII);
+                StreamReader sr = new StreamReader(fp, Encoding.UTF8);
                 for (string s = sr.ReadLine(); s != null; s = sr.ReadLine())
                 {
                     if (s.IndexOf("SQL_MODE=")!=-1 ||s.IndexOf("/*!")!=-1)  //not full backup

@@ -220,8 +220,11 @@ namespace POSConfig
             {
                 if (fields[i].ToString().Trim().IndexOf("Discount") > -1) check = true;
             }
+            if (!check)
+            {
                 sql = "ALTER TABLE " + "orderdetails" + "  ADD COLUMN Discount double(15,5) " + "  default '0'";
                 Db.UpdateDB(Db.Mysqlconn, sql, null);
+            }
 
 
              fields = new ArrayList();
@@ -440,8 +443,11 @@ namespace POSConfig
             {
                 if (fields[i].ToString().Trim().IndexOf("Discount") > -1) check = true;
             }
+            if (!check)
+            {
                 sql = "ALTER TABLE " + "orderdetailshistory" + " ADD COLUMN Discount double(15,5) " + "  default '0'";
                 Db.UpdateDB(Db.Mysqlconn, sql, null);
+            }
 
             fields = new ArrayList();
             check = false;
@@ -893,7 +899,7 @@ namespace POSConfig
                             if (fieldName != "CnDishName") dval = CNN.fullrepl(dval);
                         }
 
-                        jsonString += "\"" + j.ToString() + "\":\"" + dval + "\"";
+                        jsonString += "\"" + j.ToString() + "\":\"" + EscapeJsonValue(dval) + "\"";
                         if (j < table.Columns.Count - 1)
                         {
                             jsonString += ",";

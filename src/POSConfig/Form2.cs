@@ -90,7 +90,7 @@ namespace POSConfig
             Mydbc.GetStructionInfo(Mydbc.Mysqlconn, sql, list);
             for (i = 0; i < list.Count; i++)
             {
-                if (list[i].ToString().Trim().IndexOf("infodate") != -1) { b = true; }
+                if (list[i].ToString().Trim().IndexOf("saveTime") != -1) { b = true; }
             }
             if (!b)
             {

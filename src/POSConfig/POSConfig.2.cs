@@ -149,12 +149,12 @@ namespace POSConfig
                     conn = new DbClass(CNN.ServerName, "root", CNN.UserPass, "mysql", CNN.ServerCode);
                     if (!bexisttable)
                     {
-                        strSql = @"CREATE USER '" + logUid + @"' IDENTIFIED BY  'LOG_DB_PASSWORD';"; conn.UpdateDB(conn.Mysqlconn, strSql, null);
+                        strSql = @"CREATE USER '" + logUid + @"' IDENTIFIED BY  '" + CNN.UserPass + @"';"; conn.UpdateDB(conn.Mysqlconn, strSql, null);
                     }
 
                 }
 
-                strSql = @"GRANT ALL   ON  jalnotolog.* to " + logUid + @"@'%' IDENTIFIED BY 'LOG_DB_PASSWORD';";
+                strSql = @"GRANT ALL   ON  jalnotolog.* to " + logUid + @"@'%' IDENTIFIED BY '" + CNN.UserPass + @"';";
                 conn.UpdateDB(conn.Mysqlconn, strSql, null);
 
 

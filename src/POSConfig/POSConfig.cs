@@ -26,7 +26,7 @@ namespace POSConfig
 
             sqlstr = "Create Database jalnoto;";
             dbc.UpdateDB(dbc.Mysqlconn, sqlstr);
-            sqlstr = "GRANT ALL   ON  jalnoto.* to jalnoto@'%' IDENTIFIED BY 'CHANGE_ME_PASSWORD';";
+            sqlstr = "GRANT ALL   ON  jalnoto.* to jalnoto@'%' IDENTIFIED BY '" + CNN.UserPass + "';";
             dbc.UpdateDB(dbc.Mysqlconn, sqlstr);
 
             dbc.Mysqlconn.Close();
@@ -63,12 +63,15 @@ namespace POSConfig
                     if (dlgAnswer == DialogResult.Yes)
                     {
                         label2.Text = "Restore to Jalnoto ...";
-                        CNN.StartCmd(executingdir, mysqlcmd);
+                        string sResult = CNN.StartCmd(executingdir, mysqlcmd);
+                        if (CNN.CmdFailed(sResult)) throw new Exception(sResult.Trim());
                         MessageBox.Show("数据库Jalnoto还原完成！继续转换.");
                     }
+                    else return;
 
 
                 }
+                else return;
             }
             catch (Exception ex)
             {
@@ -117,7 +120,7 @@ namespace POSConfig
                 sqlstr = "Create Database jalnotodb;";
                 dbc.UpdateDB(dbc.Mysqlconn, sqlstr);
 
-                sqlstr = "GRANT ALL   ON  jalnotodb.* to jalnoto@'%' IDENTIFIED BY 'CHANGE_ME_PASSWORD';";
+                sqlstr = "GRANT ALL   ON  jalnotodb.* to jalnoto@'%' IDENTIFIED BY '" + CNN.UserPass + "';";
                 dbc.UpdateDB(dbc.Mysqlconn, sqlstr);
 
                 dbc.Mysqlconn.Close();
@@ -192,6 +195,7 @@ namespace POSConfig
                 //MySQL 5.1版 的 路径：“C:\Program Files\MySQL\MySQL Server 5.1\bin”
                 executingdir = textBox3.Text.Trim() + @"\";
                 string result = CNN.StartCmd(executingdir, mysqlcmd);
+                if (CNN.CmdFailed(result)) throw new Exception(result.Trim());
                 rValue = directory2_1;
             }
             catch (Exception ex)
@@ -224,7 +228,8 @@ namespace POSConfig
                 executingdir = textBox3.Text.Trim() + @"\";
                 label2.Text = "Restore to JalnotoDB ...";
                 this.Refresh();
-                CNN.StartCmd(executingdir, mysqlcmd);
+                string result = CNN.StartCmd(executingdir, mysqlcmd);
+                if (CNN.CmdFailed(result)) throw new Exception(result.Trim());
                 MessageBox.Show("数据库还原完成！");
 
             }
@@ -264,10 +269,10 @@ namespace POSConfig
                 Mydbc.UpdateDB(Mydbc.Mysqlconn, sqlstr);
             }
 
-            sqlstr = "ALTER TABLE `jalnotodb`.`customer` MODIFY COLUMN `Distance` VARCHAR(50) CHARACTER SET latin1 COLLATE latin1_swedish_ci DEFAULT NULL;";
+            sqlstr = "ALTER TABLE `customer` MODIFY COLUMN `Distance` VARCHAR(50) CHARACTER SET latin1 COLLATE latin1_swedish_ci DEFAULT NULL;";
             Mydbc.UpdateDB(Mydbc.Mysqlconn, sqlstr);
 
-            sqlstr = "ALTER TABLE `jalnotodb`.`customer` MODIFY COLUMN `dcharge` DOUBLE(15,5) NOT NULL DEFAULT 0.00;";
+            sqlstr = "ALTER TABLE `customer` MODIFY COLUMN `dcharge` DOUBLE(15,5) NOT NULL DEFAULT 0.00;";
             Mydbc.UpdateDB(Mydbc.Mysqlconn, sqlstr);
 
 

@@ -67,7 +67,7 @@ namespace POSConfig
                     return message;
                 }
 
-                message = ConfigurationSettings.AppSettings[key];
+                message = xe.GetAttribute("value");
 
                 return message;
             }

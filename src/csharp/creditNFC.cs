@@ -490,6 +490,7 @@ namespace POSConfig
 
             }
    
+            string tipStr = CNN.StringFormat(TipAmt == "" ? 0 : Convert.ToDouble(TipAmt), "0.00");   //TipAmt 以元计, ApprovedAmt 以分计
             switch (TransType)
             {
                 case 1:
@@ -502,14 +503,14 @@ namespace POSConfig
                     + "'" + SqlStr(InvNum) + "','"
                     + SqlStr(BogusAccountNum.Length > 4 ? BogusAccountNum.Substring(BogusAccountNum.Length - 4) : BogusAccountNum) + "', '"
                     + SqlStr(BogusAccountNum) + "','" + SqlStr(CardType) + "'," + ToDoubStr(ApprovedAmt) + ","
-                    + ToDoubStr(TipAmt) + " ,"
+                    + tipStr + " ,"
                     + CNN.GetDateStr(curDT) + ",'" + SqlStr(Zip) + "',"
                     + "'" + SqlStr(ResponseAuthCode) + "','"
                     + CNN.TransType[TransType] + "','" + SqlStr(ResultCode) + "','" + SqlStr(ClerkID) + "','"
                     + SqlStr(CvResponse) + "','" + SqlStr(AvsResponse.Replace("'", " ")) + "','" + SqlStr(ResultTxt + " " + Message)
                     + "','" + SqlStr(RefNum) + "','" + SqlStr(ECRRefNum) + "',0,'"
                      + SqlStr(FirstName.Replace("'", " ")) + "','" + SqlStr(LastName.Replace("'", " ")) + "','" + SqlStr(ExpDate) + "','"
-                     + SqlStr(CCNum) + "'," + getPurchase(ToDoubStr(ApprovedAmt), ToDoubStr(TipAmt)) + " ,'"
+                     + SqlStr(CCNum) + "'," + getPurchase(ToDoubStr(ApprovedAmt), tipStr) + " ,'"
                      + SqlStr(CNN.ECRSN) + "' )";
                     #endregion
                     break;
@@ -521,14 +522,14 @@ namespace POSConfig
                     + "'" + SqlStr(InvNum) + "','"
                     + SqlStr(BogusAccountNum.Length > 4 ? BogusAccountNum.Substring(BogusAccountNum.Length - 4) : BogusAccountNum) + "', '"
                     + SqlStr(BogusAccountNum) + "','" + SqlStr(CardType) + "'," + ToDoubStr(ApprovedAmt) + ","
-                    + ToDoubStr(TipAmt) + " ,"
+                    + tipStr + " ,"
                     + CNN.GetDateStr(curDT) + ",'" + SqlStr(Zip) + "',"
                     + "'" + SqlStr(ResponseAuthCode) + "','"
                     + CNN.TransType[TransType] + "','" + SqlStr(ResultCode) + "','" + SqlStr(ClerkID) + "','"
                     + SqlStr(CvResponse) + "','" + SqlStr(AvsResponse.Replace("'", " ")) + "','" + SqlStr(ResultTxt + " " + Message)
                     + "','" + SqlStr(RefNum) + "','" + SqlStr(ECRRefNum) + "',0,'"
                      + SqlStr(FirstName.Replace("'", " ")) + "','" + SqlStr(LastName.Replace("'", " ")) + "','" + SqlStr(ExpDate) + "','"
-                     + SqlStr(CCNum) + "'," + getPurchase(ToDoubStr(ApprovedAmt), ToDoubStr(TipAmt)) + " ,0,0,'"
+                     + SqlStr(CCNum) + "'," + getPurchase(ToDoubStr(ApprovedAmt), tipStr) + " ,0,0,'"
                      + SqlStr(CNN.ECRSN) + "' )";
                     #endregion
                     break;
@@ -541,14 +542,14 @@ namespace POSConfig
                     + "'" + SqlStr(InvNum) + "','"
                     + SqlStr(BogusAccountNum.Length > 4 ? BogusAccountNum.Substring(BogusAccountNum.Length - 4) : BogusAccountNum) + "', '"
                     + SqlStr(BogusAccountNum) + "','" + SqlStr(CardType) + "'," + ToDoubStr(ApprovedAmt) + ","
-                    + ToDoubStr(TipAmt) + " ,"
+                    + tipStr + " ,"
                     + CNN.GetDateStr(curDT) + ",'" + SqlStr(Zip) + "',"
                     + "'" + SqlStr(ResponseAuthCode) + "','"
                     + CNN.TransType[TransType] + "','" + SqlStr(ResultCode) + "','" + SqlStr(ClerkID) + "','"
                     + SqlStr(CvResponse) + "','" + SqlStr(AvsResponse.Replace("'", " ")) + "','" + SqlStr(ResultTxt + " " + Message)
                     + "','" + SqlStr(RefNum) + "','" + SqlStr(ECRRefNum) + "',0,'"
                      + SqlStr(FirstName.Replace("'", " ")) + "','" + SqlStr(LastName.Replace("'", " ")) + "','" + SqlStr(ExpDate) + "','"
-                     + SqlStr(CCNum) + "'," + getPurchase(ToDoubStr(ApprovedAmt), ToDoubStr(TipAmt)) + " ,1,1,'"
+                     + SqlStr(CCNum) + "'," + getPurchase(ToDoubStr(ApprovedAmt), tipStr) + " ,1,1,'"
                      + SqlStr(CNN.ECRSN) + "','"
                      + SqlStr(AuthCode) + "' )";
                     #endregion
@@ -556,18 +557,18 @@ namespace POSConfig
                 case 4:
                     #region refund
                     sql = "insert into credittransinfomps(InvoiceID, CClastfor,AcctNo, CardType, AmountAuthorize, AmountGratuity,TimStamp, AvsZip, ";
-                    sql += "AuthCode, TranCode, RecordNo, OperatorID,cvvdata,AvsAddress,AcqRefData,TransactionIDVCode,VarLenFIDValue,isVoid,FirstName,LastName,IsCaptured,IsVoid,IsCloseBatch,host) ";
+                    sql += "AuthCode, TranCode, RecordNo, OperatorID,cvvdata,AvsAddress,AcqRefData,TransactionIDVCode,VarLenFIDValue,FirstName,LastName,IsCaptured,IsVoid,IsCloseBatch,host) ";
 
                     sql += "  values("
                     + "'" + SqlStr(InvNum) + "','"
                     + SqlStr(BogusAccountNum.Length > 4 ? BogusAccountNum.Substring(BogusAccountNum.Length - 4) : BogusAccountNum) + "', '"
                     + SqlStr(BogusAccountNum) + "','" + SqlStr(CardType) + "'," + ToDoubStr(ApprovedAmt) + ","
-                    + ToDoubStr(TipAmt) + " ,"
+                    + tipStr + " ,"
                     + CNN.GetDateStr(curDT) + ",'" + SqlStr(Zip) + "',"
                     + "'" + SqlStr(ResponseAuthCode) + "','"
                     + CNN.TransType[TransType] + "','" + SqlStr(ResultCode) + "','" + SqlStr(ClerkID) + "','"
                     + SqlStr(CvResponse) + "','" + SqlStr(AvsResponse.Replace("'", " ")) + "','" + SqlStr(ResultTxt + " " + Message)
-                    + "','" + SqlStr(RefNum) + "','" + SqlStr(ECRRefNum) + "',0,'"
+                    + "','" + SqlStr(RefNum) + "','" + SqlStr(ECRRefNum) + "','"
                      + SqlStr(FirstName.Replace("'", " ")) + "','" + SqlStr(LastName.Replace("'", " ")) + "',1,1,1,'"
                      + SqlStr(CNN.ECRSN) + "' )";
                     #endregion

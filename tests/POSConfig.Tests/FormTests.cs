@@ -94,7 +94,11 @@ namespace POSConfig.Tests
             File.WriteAllText("JalnotoPOS.exe.config", "<?xml version=\"1.0\"?><configuration><appSettings>"
                 + "<add key=\"TextForTip\" value=\"Service\" /><add key=\"CanadaTax\" value=\"1\" /><add key=\"OldOnly\" value=\"x\" />"
                 + "</appSettings></configuration>");
-            try { TurnConfigRun(); }
+            try
+            {
+                Assert.Equal("Service", new ReadWriteConfig().GetValue("TextForTip"));
+                TurnConfigRun();
+            }
             finally { File.Delete("JalnotoPOS.exe.config"); }
             Assert.Equal("转换完成: 2", Harness.Messages.Last());
             Assert.Equal("Service", Harness.Lite("Config.db", "select configvalue from config where configkey='TextForTip'"));
@@ -141,14 +145,20 @@ namespace POSConfig.Tests
                 Harness.Find<TextBox>(f, "txtInvNum").Text = "502";
                 Harness.Answer(() => Harness.Click(f, "btTrans"));
                 Harness.Answer(() => Harness.Click(f, "btBatch"));
+                Harness.Find<ComboBox>(f, "cbTransType").SelectedIndex = 4;
+                Harness.Find<TextBox>(f, "txtInvNum").Text = "503";
+                Harness.Answer(() => Harness.Click(f, "btTrans"));
+                new creditNFC { TransType = 1, Amount = "12.00", TipAmt = "2.00", InvNum = "504" }.ProcessCreditCard();
             });
             Assert.Contains("IP=127.0.0.1", File.ReadAllText("commsetting.ini"));
             Assert.Equal("OK OK SN:" + POSLink.PosLink.SerialNumber, Harness.Messages[1]);
             Assert.Equal(POSLink.PosLink.SerialNumber, CNN.ECRSN);
             Assert.Equal("000000 OK 1250", Harness.Messages[2]);
             Assert.Equal("OK OK Credit:2/1975 Debit:0/0", Harness.Messages[4]);
-            Assert.Equal("501\t1250\n502\t725", Harness.Sql("select InvNum, ApprovedAmt from credittransinfonfc order by InvNum"));
+            Assert.Equal("501\t1250\n502\t725\n503\t725\n504\t1200", Harness.Sql("select InvNum, ApprovedAmt from credittransinfonfc order by InvNum"));
             Assert.Equal("501\t12.50000\t1", Harness.Sql("select InvoiceID, AmountAuthorize, IsCloseBatch from credittransinfomps where InvoiceID='501'"));
+            Assert.Equal("7.25000\t1", Harness.Sql("select AmountAuthorize, isVoid from credittransinfomps where InvoiceID='503'"));
+            Assert.Equal("2.00000\t10.00000", Harness.Sql("select AmountGratuity, AmountPurchase from credittransinfomps where InvoiceID='504'"));
         }
 
         [Fact]

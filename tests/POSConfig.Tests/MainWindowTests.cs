@@ -121,6 +121,7 @@ namespace POSConfig.Tests
             WithMain(form => Press(form, "btFixLog"));
             Assert.Equal("buffetconfig\njalnotolog", Harness.Sql("show tables", "jalnotolog"));
             Assert.Equal("Fix JalnotoLog.: OK .", Harness.Messages.Single());
+            Assert.Equal("1", Harness.Sql("select count(*) from user where user='jalnoto' and host='%' and authentication_string=password('" + CNN.UserPass + "')", "mysql"));
         }
 
         private static void Edit(DataGridViewCell cell, string text)
@@ -181,6 +182,7 @@ namespace POSConfig.Tests
         {
             string dir = Path.GetDirectoryName(Application.ExecutablePath);
             foreach (string old in Directory.GetFiles(dir, "menu_json_*.txt")) File.Delete(old);
+            Harness.Sql("insert into submenu (submenuID, menucatagoryID, EnDishName, CnDishName, Price1) values ('9', 1, 'Egg \"Roll\"', '蛋卷', 1.5)");
             WithMain(form =>
             {
                 Press(form, "btDBAdmin");
@@ -195,19 +197,20 @@ namespace POSConfig.Tests
             Assert.Equal("Soup", (string)menu[0]["catagory"][0]["catname"]);
             Assert.Equal("雲吞湯", (string)menu[0]["catagory"][0]["submenu"][0]["cname"]);
             Assert.Equal(9.95, (double)menu[1]["catagory"][0]["submenu"][0]["price"]);
+            Assert.Equal("Egg \"Roll\"", (string)menu[0]["catagory"][0]["submenu"][1]["ename"]);
         }
 
         [Fact]
         public void ImportSqlRunsEachLineAndRefusesADump()
         {
-            File.WriteAllText("orders.sql", "insert into employee (staffid, name) values (7, 'Ann');\nupdate employee set password='1234' where staffid=7;\n");
+            File.WriteAllText("orders.sql", "insert into employee (staffid, name) values (7, '安');\nupdate employee set password='1234' where staffid=7;\n");
             File.WriteAllText("dump.sql", "/*!40101 SET NAMES utf8 */;\ninsert into employee (staffid, name) values (8, 'Bob');\n");
             WithMain(form =>
             {
                 Harness.Answer(() => Harness.Click(form, "btExecSql"), f => Harness.ChooseFile(f, Path.GetFullPath("orders.sql")));
                 Harness.Answer(() => Harness.Click(form, "btExecSql"), f => Harness.ChooseFile(f, Path.GetFullPath("dump.sql")));
             });
-            Assert.Equal("1234", Harness.Sql("select password from employee where staffid=7"));
+            Assert.Equal("1234\t安", Harness.Sql("select password, name from employee where staffid=7"));
             Assert.Equal("0", Harness.Sql("select count(*) from employee where staffid=8"));
             Assert.Equal(new[] { "完成.", "SQL文件无效." }, Harness.Messages);
         }

@@ -44,6 +44,13 @@ namespace POSConfig.Tests
             PanelButton("btRestoredb", file, null, "Yes");
             Assert.Equal("8888", Harness.Sql("select password from employee where staffid=0"));
             Assert.Equal(new[] { "数据库已成功备份到 " + file + " 文件中", "您是否真的想覆盖以前的数据库吗？那么以前的数据库数据将丢失！！！", "数据库还原完成！" }, Harness.Messages);
+
+            Harness.Messages.Clear();
+            PanelButton("btBackup", Path.Combine(Harness.Dir, "out", "missing", "backup.sql"));
+            File.WriteAllText(file, "USE `jalnotodb`;\nUPDATE employee SET password='1111' WHERE staffid=0;\nUPDATE nosuchtable SET x=1;\n");
+            PanelButton("btRestoredb", file, null, "Yes");
+            Assert.StartsWith("数据库备份失败！(", Harness.Messages[0]);
+            Assert.StartsWith("数据库还原失败！(", Harness.Messages[2]);
         }
 
         [Fact]
@@ -103,6 +110,7 @@ namespace POSConfig.Tests
             Assert.Equal("Lee|2175550100,Wong|2175550101,Diaz|2175550102", Harness.Sql("select group_concat(concat(Name, '|', phone1) order by CustomerID) from customer"));
             Assert.Equal("0", Harness.Sql("select count(*) from customernotes"));
             Assert.Equal("完成.共导入 2 个文件,共 3个记录。", Harness.Messages.Last());
+
         }
     
         [Fact]
@@ -114,15 +122,20 @@ namespace POSConfig.Tests
                 + "INSERT INTO customer VALUES (1,'Lee','2175550100','',0,NULL);\n"
                 + "CREATE TABLE description (id int NOT NULL, name varchar(100), PRIMARY KEY (id));\n"
                 + "CREATE TABLE orders (OrderID int NOT NULL auto_increment, Orderdate datetime, TodaysID int, PRIMARY KEY (OrderID));\n"
-                + "INSERT INTO orders VALUES (1,'2019-01-01',1);\n");
+                + "INSERT INTO orders VALUES (1,'2019-01-01',1);\n"
+                + "CREATE TABLE creditinfo (id int NOT NULL, infodate datetime, PRIMARY KEY (id));\n");
             Harness.Run(() =>
             {
                 POSConfig form = Harness.Start(CNN.UserPass);
+                Harness.Answer(() => Harness.Click(form, "btTurn"), null, "Yes");
+                Assert.Equal("1", Harness.Sql("select count(*) from employee"));
                 Harness.Answer(() => Harness.Click(form, "btTurn"), f => Harness.ChooseFile(f, file), "Yes", "Yes");
                 form.Close();
             });
             Assert.Equal("数据库还原完成！", Harness.Messages.Last());
             Assert.Equal("Lee\tHome\t217\t5550100", Harness.Sql("select Name, type, parea, phone from customer"));
+            Assert.Equal("NO", Harness.Sql("select is_nullable from information_schema.columns where table_schema='jalnotodb' and table_name='customer' and column_name='dcharge'"));
+            Assert.Contains("saveTime", Harness.Sql("select group_concat(column_name) from information_schema.columns where table_schema='jalnotodb' and table_name='creditinfo'"));
             Assert.Equal("1", Harness.Sql("select count(*) from orders"));
             string columns = Harness.Sql("select group_concat(column_name) from information_schema.columns where table_schema='jalnotodb' and table_name in ('description', 'orders')");
             Assert.Contains("StartAmount", columns);
@@ -187,9 +200,12 @@ namespace POSConfig.Tests
         {
             string store = Path.Combine(Harness.Dir, "out", "netorder");
             if (Directory.Exists(store)) Directory.Delete(store, true);
+            Harness.Sql("insert into submenu (submenuID, menucatagoryID, EnDishName, CnDishName) values ('9', 1, 'Lo Meinein \"Big\"', '大')");
             NetOrderUpdate(File.ReadAllText(Path.Combine(Harness.Root, "stubs", "netorder.json")), store);
             Assert.Empty(Harness.Messages);
-            Assert.Contains("Wonton Soup", File.ReadAllText(Path.Combine(store, "demo", "submenu.json")));
+            string submenu = Newtonsoft.Json.Linq.JObject.Parse(File.ReadAllText(Path.Combine(store, "demo", "submenu.json"))).ToString();
+            Assert.Contains("Wonton Soup", submenu);
+            Assert.Contains("Lo Mein \\\"Big\\\"", submenu);
             Assert.Contains("\"8888\"", File.ReadAllText(Path.Combine(store, "demo", "employee.json")));
             Newtonsoft.Json.Linq.JObject config = Newtonsoft.Json.Linq.JObject.Parse(File.ReadAllText(Path.Combine(store, "demo", "config.json")));
             Assert.Equal("configkey", (string)config["config_f"]["1"]);

@@ -36,12 +36,6 @@ namespace POSConfig
 
         private void POSConfig_Load(object sender, EventArgs e)
         {
-            if (CNN.GetClientName() == "work")
-            {
-                CNN.UserPass = "DB_PASSWORD_PLACEHOLDER";
-                textBox2.Text = "DB_PASSWORD_PLACEHOLDER";
-                this.button6_Click(sender, e);
-            }
             textBox2.Focus();
         }
 
@@ -560,6 +554,7 @@ namespace POSConfig
                     string sComm = sbCmd.ToString();
                     sDir = this.textBox3.Text.Trim() + @"\";
                     string sResult = CNN.StartCmd(sDir, sComm);
+                    if (CNN.CmdFailed(sResult)) throw new Exception(sResult.Trim());
 
                     MessageBox.Show("数据库已成功备份到 " + sbackupFile + " 文件中", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 }
@@ -598,6 +593,7 @@ namespace POSConfig
                     if (res == DialogResult.Yes)
                     {
                         string sResult = CNN.StartCmd(sDir, sComm);
+                        if (CNN.CmdFailed(sResult)) throw new Exception(sResult.Trim());
                         MessageBox.Show("数据库还原完成！");
 
                     }
@@ -946,21 +942,21 @@ namespace POSConfig
                 if (DT.Rows.Count == 0)
                 {
                     MDdb = new DbClass(CNN.ServerName, CNN.UserName, CNN.UserPass, "mysql", CNN.ServerCode);
-                    sqlcomm = "CREATE USER '" + UserID + "' IDENTIFIED BY  'DB_PASSWORD_PLACEHOLDER';";
+                    sqlcomm = "CREATE USER '" + UserID + "' IDENTIFIED BY  '" + CNN.UserPass + "';";
                     MDdb.UpdateDB(MDdb.Mysqlconn, sqlcomm, null);
 
 
-                    sqlcomm = "GRANT ALL   ON  " + CNN.DBname + ".* to " + UserID + "@'%' IDENTIFIED BY 'DB_PASSWORD_PLACEHOLDER';";
+                    sqlcomm = "GRANT ALL   ON  " + CNN.DBname + ".* to " + UserID + "@'%' IDENTIFIED BY '" + CNN.UserPass + "';";
                     MDdb.UpdateDB(MDdb.Mysqlconn, sqlcomm, null);
 
 
                     if (CNN.DBname.ToLower() != "jalnoto")
                     {
-                        sqlcomm = "GRANT ALL   ON  jalnoto.* to " + UserID + "@'%' IDENTIFIED BY 'DB_PASSWORD_PLACEHOLDER';";
+                        sqlcomm = "GRANT ALL   ON  jalnoto.* to " + UserID + "@'%' IDENTIFIED BY '" + CNN.UserPass + "';";
                         MDdb.UpdateDB(MDdb.Mysqlconn, sqlcomm, null);
                     }
 
-                    sqlcomm = "GRANT ALL   ON  jalnotolog.* to " + UserID + "@'%' IDENTIFIED BY 'DB_PASSWORD_PLACEHOLDER';";
+                    sqlcomm = "GRANT ALL   ON  jalnotolog.* to " + UserID + "@'%' IDENTIFIED BY '" + CNN.UserPass + "';";
                     MDdb.UpdateDB(MDdb.Mysqlconn, sqlcomm, null);
                     MessageBox.Show("用户名:  " + UserID + " 创建完成，并已设置权限 。");
                 }

@@ -104,6 +104,12 @@ namespace POSConfig
             return value.Replace("\\", "\\\\").Replace("'", "\\'").Replace("\0", "\\0").Replace("\n", "\\n").Replace("\r", "\\r").Replace("\x1a", "\\Z");
         }
 
+        private static string EscapeJsonValue(string value)
+        {
+            string quoted = JsonConvert.ToString(value);
+            return quoted.Substring(1, quoted.Length - 2);
+        }
+
       
 
         private void chMultSele_CheckedChanged(object sender, EventArgs e)
@@ -141,6 +147,7 @@ namespace POSConfig
                     string myCommand = myCmd.ToString();
                     CDir = textBox3.Text.Trim()+"\\";
                     string getdir = CNN.StartCmd(CDir, myCommand);
+                    if (CNN.CmdFailed(getdir)) throw new Exception(getdir.Trim());
 
                     FileInfo f = new FileInfo(strPath);
                     try
@@ -198,7 +205,7 @@ namespace POSConfig
                             myFStream = new FileStream(f.ToString(), FileMode.Truncate); //如果路径存在，先清空下文件
                         }
 
-                        StreamWriter myWriter = new StreamWriter(myFStream, System.Text.Encoding.ASCII);
+                        StreamWriter myWriter = new StreamWriter(myFStream, new System.Text.UTF8Encoding(false));
 
 
                         DbClass Myobj = new DbClass(CNN.ServerName, CNN.UserName, CNN.UserPass, CNN.DBname, CNN.ServerCode);
@@ -234,6 +241,7 @@ namespace POSConfig
                                 /*获得所有字段*/
                                 sql = "show columns from `" + TableName.Replace("`", "``") + "`";
                                 Myobj.TableFill(Myobj.Mysqlconn, sql, ref dt);
+                                DataRow[] rows = dt.Select(" Key = 'PRI' or Key ='MUL' ");
                                 for (int j = 0; j < dt.Rows.Count; j++)
                                 {
                                     /*创建表 sql*/
@@ -243,9 +251,9 @@ namespace POSConfig
                                     Null = Null == "NO" ? " NOT NULL" : "";
 
                                     Default = dt.Rows[j]["Default"].ToString().Trim();
-                                    if (Default != "") Default = " DEFAULT \'" + EscapeSqlValue(Default) + "\'";
+                                    if (Default != "") Default = " DEFAULT " + (Default.ToUpper().StartsWith("CURRENT_TIMESTAMP") ? Default : "\'" + EscapeSqlValue(Default) + "\'");
                                     Extra = dt.Rows[j]["Extra"].ToString().ToUpper();
-                                    myWriter.WriteLine(" `" + Fld + "` " + Type + Null + Default + " " + Extra + ",");
+                                    myWriter.WriteLine(" `" + Fld + "` " + Type + Null + Default + " " + Extra + (j < dt.Rows.Count - 1 || rows.Length > 0 ? "," : ""));
                                 }
 
                                 /*    
@@ -253,7 +261,6 @@ namespace POSConfig
                                     KEY (`TypeID`)
                                     , `PRIMARY` (`OrderID`)
                                     */
-                                DataRow[] rows = dt.Select(" Key = 'PRI' or Key ='MUL' ");
                                 string myKey = ",";
                                 string quote = "\'";
                                 for (int k = 0; k < rows.Length; k++)
@@ -315,11 +322,13 @@ namespace POSConfig
 
                                         Fld = dt.Rows[l]["Field"].ToString();
                                         Type = dt.Rows[l]["type"].ToString().Trim().ToLower();
+                                        object value = DtData.Rows[j][Fld];
+                                        if (value == DBNull.Value) { Strbuf += "NULL,"; continue; }
                                         if (Type.IndexOf("date") != -1 || Type.IndexOf("char") != -1 || Type.IndexOf("blob") != -1 || Type.IndexOf("text") != -1 || Type.IndexOf("time") != -1 || Type.IndexOf("enum") != -1 || Type.IndexOf("set") != -1)
                                         {
                                             Strbuf += quote;
                                         }
-                                        Strbuf += EscapeSqlValue(DtData.Rows[j][Fld].ToString()); ;
+                                        Strbuf += EscapeSqlValue(value is DateTime ? ((DateTime)value).ToString("yyyy-MM-dd HH:mm:ss") : Convert.ToString(value, System.Globalization.CultureInfo.InvariantCulture)); ;
 
 
                                         if (Type.IndexOf("date") != -1 || Type.IndexOf("char") != -1 || Type.IndexOf("blob") != -1 || Type.IndexOf("text") != -1 || Type.IndexOf("time") != -1 || Type.IndexOf("enum") != -1 || Type.IndexOf("set") != -1)
@@ -379,6 +388,7 @@ namespace POSConfig
                     string myCommand = myCmd.ToString();
                     CDir = textBox3.Text.Trim() + "\\";
                     string getdir = CNN.StartCmd(CDir, myCommand);
+                    if (CNN.CmdFailed(getdir)) throw new Exception(getdir.Trim());
 
                     FileInfo f = new FileInfo(strPath);
 
@@ -437,6 +447,7 @@ namespace POSConfig
                         string myCommand = myCmd.ToString();
                         CDir = textBox3.Text.Trim() + "\\";
                         string getdir = CNN.StartCmd(CDir, myCommand);
+                        if (CNN.CmdFailed(getdir)) throw new Exception(getdir.Trim());
 
                         FileInfo f = new FileInfo(strPath);
 
@@ -492,8 +503,8 @@ namespace POSConfig
 
                 for (int i = 0; i < sectiondt.Rows.Count; i++)
                 {
-                    Strbuf = Strbuf + "{\r\n  \"section\":\"" +sectiondt.Rows[i]["enname"].ToString().Replace("\'", "").Replace("&", "") + "\",\r\n";
-                    Strbuf = Strbuf + "  \"cnname\":\"" +sectiondt.Rows[i]["cnname"].ToString().Replace("\'", "").Replace("&", "") + "\",\r\n";
+                    Strbuf = Strbuf + "{\r\n  \"section\":\"" + EscapeJsonValue(sectiondt.Rows[i]["enname"].ToString().Replace("\'", "").Replace("&", "")) + "\",\r\n";
+                    Strbuf = Strbuf + "  \"cnname\":\"" + EscapeJsonValue(sectiondt.Rows[i]["cnname"].ToString().Replace("\'", "").Replace("&", "")) + "\",\r\n";
                     Strbuf += "  \"catagory\":[\r\n";
 
                     DataRow[] cats = catdt.Select(" section =" + sectiondt.Rows[i]["roomid"].ToString() );
@@ -501,8 +512,8 @@ namespace POSConfig
                     for (int j = 0; j < cats.Length; j++)
                     {
                         Strbuf += "        {\r\n";
-                        Strbuf = Strbuf + "        \"catname\":\"" + cats[j]["caname"].ToString().Replace("\'", "").Replace("&", "") + "\",\r\n";
-                        Strbuf = Strbuf + "        \"catcname\":\"" + cats[j]["cacname"].ToString().Replace("\'", "").Replace("&", "") + "\",\r\n";
+                        Strbuf = Strbuf + "        \"catname\":\"" + EscapeJsonValue(cats[j]["caname"].ToString().Replace("\'", "").Replace("&", "")) + "\",\r\n";
+                        Strbuf = Strbuf + "        \"catcname\":\"" + EscapeJsonValue(cats[j]["cacname"].ToString().Replace("\'", "").Replace("&", "")) + "\",\r\n";
 
                         Strbuf += "        \"submenu\":[\r\n";
                         DataRow[] menus = submenu.Select("menucatagoryID =" + cats[j]["caid"].ToString());
@@ -558,14 +569,14 @@ namespace POSConfig
                                             cname = cname.Substring(0, m);
                                         }
                                     }
-                                    Strbuf  = Strbuf + "                {\"ename\":\"" + ename + "\",\"cname\":\"" + cname + "\",\"price\":" + combosubs[ic]["Price1"].ToString() + ",\"desc\":\"" + desc + "\",\"xsell\":\"" ;
+                                    Strbuf  = Strbuf + "                {\"ename\":\"" + EscapeJsonValue(ename) + "\",\"cname\":\"" + EscapeJsonValue(cname) + "\",\"price\":" + combosubs[ic]["Price1"].ToString() + ",\"desc\":\"" + desc + "\",\"xsell\":\"" ;
                                     if (ic==0)
                                     {
                                         Strbuf += "\"}";
                                     }
                                     else
                                     {
-                                        Strbuf = Strbuf + enname + "\"}";
+                                        Strbuf = Strbuf + EscapeJsonValue(enname) + "\"}";
                                     }
 
                                     
@@ -575,7 +586,7 @@ namespace POSConfig
 
                             }
                             else {
-                                Strbuf = Strbuf + "                {\"ename\":\"" + ename + "\",\"cname\":\"" + cname + "\",\"price\":" + menus[k]["Price1"].ToString() + ",\"desc\":\"" + desc + "\",\"xsell\":\"\"}";
+                                Strbuf = Strbuf + "                {\"ename\":\"" + EscapeJsonValue(ename) + "\",\"cname\":\"" + EscapeJsonValue(cname) + "\",\"price\":" + menus[k]["Price1"].ToString() + ",\"desc\":\"" + desc + "\",\"xsell\":\"\"}";
                             }
 
                             if (k < menus.Length - 1) Strbuf += ",";
@@ -673,7 +684,10 @@ namespace POSConfig
                 
                 if (files.Length >0)
                 {
-                    fillCustDt(recNum, strPatch);
+                    foreach (string file in files) recNum = fillCustDt(recNum, file);
+                    sql = "select * from customer";
+                    int count = DtCustInfo.GetChanges() == null ? 0 : Myobj.dbfill(Myobj.Mysqlconn, sql, DtCustInfo);
+                    MessageBox.Show(count == -1 ? Myobj.ErrMess : "完成.共导入 " + files.Length.ToString() + " 个文件,共 " + count.ToString() + "个记录。");
                 }
             }
 
@@ -683,7 +697,7 @@ namespace POSConfig
             Myobj = null;
         }
 
-        private void fillCustDt(int recNum, string strPatch)
+        private int fillCustDt(int recNum, string strPatch)
         {
             String name = "";
             String street = "";
@@ -731,6 +745,7 @@ namespace POSConfig
                         Cust["State"] = state;
                         Cust["Phone1"] = phone1;
                         Cust["zip"] = zip;
+                        Cust["type"] = "Z";
 
                         DtTmp.Rows.Add(Cust);
                         DtTmp.AcceptChanges();
@@ -739,10 +754,13 @@ namespace POSConfig
                 }
                 F.Close();
                 files.Close();
+                foreach (DataRow row in DtTmp.Rows) DtCustInfo.Rows.Add(row.ItemArray);
             }
             catch
             {
+                MessageBox.Show("不能读取指定文件:" + strPatch);
             }
+            return recNum;
         }
     }
 }
