@@ -110,7 +110,6 @@ namespace POSConfig.Tests
             Assert.Equal("Lee|2175550100,Wong|2175550101,Diaz|2175550102", Harness.Sql("select group_concat(concat(Name, '|', phone1) order by CustomerID) from customer"));
             Assert.Equal("0", Harness.Sql("select count(*) from customernotes"));
             Assert.Equal("完成.共导入 2 个文件,共 3个记录。", Harness.Messages.Last());
-
         }
     
         [Fact]
