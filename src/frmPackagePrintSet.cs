@@ -315,9 +315,9 @@ namespace POSConfig
 			}
 			else
 			{
-				frmShowMess frmShowMess2 = new frmShowMess("Select Operate Object First!ex.Click the Print Preview page.");
-				frmShowMess2.ShowDialog();
-				frmShowMess2.Dispose();
+				frmShowMess message = new frmShowMess("Select Operate Object First!ex.Click the Print Preview page.");
+				message.ShowDialog();
+				message.Dispose();
 			}
 		}
 
@@ -395,328 +395,328 @@ namespace POSConfig
 			defaultView.RowFilter = "pagename='package' and isenable =1";
 			defaultView.Sort = "id";
 			gbPreview.Controls.Clear();
-			int num = 0;
-			int num2 = 0;
-			string text = "";
+			int offset = 0;
+			int lineHeight = 0;
+			string amount = "";
 			for (int i = 0; i < defaultView.Count; i++)
 			{
-				bool flag = true;
-				string text2 = defaultView[i]["content"].ToString();
-				string text3 = defaultView[i]["linename"].ToString();
-				if (text3 == "resname")
+				bool show = true;
+				string content = defaultView[i]["content"].ToString();
+				string lineName = defaultView[i]["linename"].ToString();
+				if (lineName == "resname")
 				{
-					text2 = CNN.resname;
+					content = CNN.resname;
 				}
-				if (text3 == "resname2")
+				if (lineName == "resname2")
 				{
-					text2 = CNN.resname2;
+					content = CNN.resname2;
 				}
-				if (text3 == "AddressAndTelInfo")
+				if (lineName == "AddressAndTelInfo")
 				{
-					text2 = CNN.AddressAndTelInfo;
+					content = CNN.AddressAndTelInfo;
 					if (!chTelAddr.Checked)
 					{
-						flag = false;
+						show = false;
 					}
 				}
-				if (text3 == "faxinfo")
+				if (lineName == "faxinfo")
 				{
-					text2 = CNN.faxinfo;
+					content = CNN.faxinfo;
 				}
-				if (text3 == "email")
+				if (lineName == "email")
 				{
-					text2 = CNN.email;
+					content = CNN.email;
 				}
-				if (text3 == "printtime")
+				if (lineName == "printtime")
 				{
-					text2 = DateTime.Now.ToShortDateString() + " " + DateTime.Now.ToLongTimeString();
+					content = DateTime.Now.ToShortDateString() + " " + DateTime.Now.ToLongTimeString();
 				}
-				if (text3 == "ordertype")
+				if (lineName == "ordertype")
 				{
 					if (chTodaysID.Checked)
 					{
-						text2 = (rdEn.Checked ? CNN.OrdertypesEn[OrderType] : (rdCn.Checked ? CNN.OrdertypesCn[OrderType] : (CNN.OrdertypesCn[OrderType] + " " + CNN.OrdertypesEn[OrderType]))) + "   #8";
+						content = (rdEn.Checked ? CNN.OrdertypesEn[OrderType] : (rdCn.Checked ? CNN.OrdertypesCn[OrderType] : (CNN.OrdertypesCn[OrderType] + " " + CNN.OrdertypesEn[OrderType]))) + "   #8";
 					}
 					else
 					{
-						text2 = (rdEn.Checked ? CNN.OrdertypesEn[OrderType] : (rdCn.Checked ? CNN.OrdertypesCn[OrderType] : (CNN.OrdertypesCn[OrderType] + " " + CNN.OrdertypesEn[OrderType])));
+						content = (rdEn.Checked ? CNN.OrdertypesEn[OrderType] : (rdCn.Checked ? CNN.OrdertypesCn[OrderType] : (CNN.OrdertypesCn[OrderType] + " " + CNN.OrdertypesEn[OrderType])));
 					}
 					if (!chDineInOrderNo.Checked && OrderType == 1)
 					{
-						text2 = (rdEn.Checked ? CNN.OrdertypesEn[OrderType] : (rdCn.Checked ? CNN.OrdertypesCn[OrderType] : (CNN.OrdertypesCn[OrderType] + " " + CNN.OrdertypesEn[OrderType])));
+						content = (rdEn.Checked ? CNN.OrdertypesEn[OrderType] : (rdCn.Checked ? CNN.OrdertypesCn[OrderType] : (CNN.OrdertypesCn[OrderType] + " " + CNN.OrdertypesEn[OrderType])));
 					}
 				}
-				if (text3 == "line1" || text3 == "DeliverAddress" || text3 == "CityZip" || text3 == "CustName" || text3 == "phone" || text3 == "printnote")
+				if (lineName == "line1" || lineName == "DeliverAddress" || lineName == "CityZip" || lineName == "CustName" || lineName == "phone" || lineName == "printnote")
 				{
 					if (OrderType != 0)
 					{
-						flag = false;
+						show = false;
 					}
 					if (chCustToGoWait.Checked && (OrderType == 2 || OrderType == 3 || OrderType == 5))
 					{
-						flag = true;
+						show = true;
 					}
-					if (text3 == "printnote" && !chCustNote.Checked)
+					if (lineName == "printnote" && !chCustNote.Checked)
 					{
-						flag = false;
+						show = false;
 					}
 				}
-				if (text3 == "paid" && !chPaidedTag.Checked)
+				if (lineName == "paid" && !chPaidedTag.Checked)
 				{
-					flag = false;
+					show = false;
 				}
-				if (text3 == "line2" || text3 == "waiter" || text3 == "table" || text3 == "person")
+				if (lineName == "line2" || lineName == "waiter" || lineName == "table" || lineName == "person")
 				{
 					if (CNN.intConfig("AppEdition") < 2)
 					{
-						flag = false;
+						show = false;
 					}
 					if (OrderType != 1 && OrderType != 4)
 					{
-						flag = false;
+						show = false;
 					}
-					if (text3 == "person" && !CNN.boolConfig("IfNeedHostFunction"))
+					if (lineName == "person" && !CNN.boolConfig("IfNeedHostFunction"))
 					{
-						flag = false;
+						show = false;
 					}
 				}
-				if (text3 == "buffet")
+				if (lineName == "buffet")
 				{
 					if (CNN.intConfig("AppEdition") < 2)
 					{
-						flag = false;
+						show = false;
 					}
 					if (OrderType != 4)
 					{
-						flag = false;
+						show = false;
 					}
 				}
 				if (!chVoidtag.Checked || rdEn.Checked)
 				{
-					if (text3 == "voidedcn")
+					if (lineName == "voidedcn")
 					{
-						flag = false;
+						show = false;
 					}
 				}
 				if (!chVoidtag.Checked || !rdEn.Checked)
 				{
-					if (text3 == "voideden")
+					if (lineName == "voideden")
 					{
-						flag = false;
+						show = false;
 					}
 				}
 				if (!chRepringTag.Checked || rdEn.Checked)
 				{
-					if (text3 == "reprintcn")
+					if (lineName == "reprintcn")
 					{
-						flag = false;
+						show = false;
 					}
 				}
 				if (!chRepringTag.Checked || !rdEn.Checked)
 				{
-					if (text3 == "reprinten")
+					if (lineName == "reprinten")
 					{
-						flag = false;
+						show = false;
 					}
 				}
-				if ((text3 == "GSTTAX" || text3 == "PSTTAX") && !CNN.boolConfig("CanadaTax"))
+				if ((lineName == "GSTTAX" || lineName == "PSTTAX") && !CNN.boolConfig("CanadaTax"))
 				{
-					flag = false;
+					show = false;
 				}
-				if (text3 == "TAX" && CNN.boolConfig("CanadaTax"))
+				if (lineName == "TAX" && CNN.boolConfig("CanadaTax"))
 				{
-					flag = false;
+					show = false;
 				}
-				if (text3 == "dishcn1")
+				if (lineName == "dishcn1")
 				{
-					text = "5.95";
+					amount = "5.95";
 					if (chDeliNoDetailFee.Checked && OrderType == 0)
 					{
-						text = "";
+						amount = "";
 					}
-					text2 = "   " + text2;
+					content = "   " + content;
 					if (rdEn.Checked)
 					{
-						flag = false;
+						show = false;
 					}
 					CnDishFont = getFont(defaultView[i]["fontname"].ToString(), Convert.ToInt32(defaultView[i]["fontsize"]), Convert.ToInt32(defaultView[i]["fontstyle"]));
 				}
-				if (text3 == "dishen1")
+				if (lineName == "dishen1")
 				{
-					text = "5.95";
+					amount = "5.95";
 					if (chDeliNoDetailFee.Checked && OrderType == 0)
 					{
-						text = "";
+						amount = "";
 					}
-					text2 = "   " + text2;
+					content = "   " + content;
 					if (rdCn.Checked)
 					{
-						flag = false;
+						show = false;
 					}
 					EnDishFont = getFont(defaultView[i]["fontname"].ToString(), Convert.ToInt32(defaultView[i]["fontsize"]), Convert.ToInt32(defaultView[i]["fontstyle"]));
 				}
-				if (text3 == "dishcn2")
+				if (lineName == "dishcn2")
 				{
-					text = "8.95";
+					amount = "8.95";
 					if (chDeliNoDetailFee.Checked && OrderType == 0)
 					{
-						text = "";
+						amount = "";
 					}
 					if (chXAfterNumber.Checked)
 					{
-						text2 = "3X " + text2;
+						content = "3X " + content;
 					}
 					else
 					{
-						text2 = "3  " + text2;
+						content = "3  " + content;
 					}
 					if (rdEn.Checked)
 					{
-						flag = false;
+						show = false;
 					}
 				}
-				if (text3 == "dishen2")
+				if (lineName == "dishen2")
 				{
-					text = "8.95";
+					amount = "8.95";
 					if (chDeliNoDetailFee.Checked && OrderType == 0)
 					{
-						text = "";
+						amount = "";
 					}
 					if (chXAfterNumber.Checked)
 					{
-						text2 = "3X " + text2;
+						content = "3X " + content;
 					}
 					else
 					{
-						text2 = "3  " + text2;
+						content = "3  " + content;
 					}
 					if (rdCn.Checked)
 					{
-						flag = false;
+						show = false;
 					}
 				}
-				if (text3 == "specialcn1")
+				if (lineName == "specialcn1")
 				{
-					text2 = "   " + text2;
+					content = "   " + content;
 					if (rdEn.Checked)
 					{
-						flag = false;
+						show = false;
 					}
 					CnSpFont = getFont(defaultView[i]["fontname"].ToString(), Convert.ToInt32(defaultView[i]["fontsize"]), Convert.ToInt32(defaultView[i]["fontstyle"]));
 				}
-				if (text3 == "specialcn2")
+				if (lineName == "specialcn2")
 				{
-					text2 = "   " + text2;
+					content = "   " + content;
 					if (rdEn.Checked)
 					{
-						flag = false;
+						show = false;
 					}
 				}
-				if (text3 == "specialen1")
+				if (lineName == "specialen1")
 				{
-					text2 = "   " + text2;
+					content = "   " + content;
 					if (rdCn.Checked)
 					{
-						flag = false;
+						show = false;
 					}
 					EnSpFont = getFont(defaultView[i]["fontname"].ToString(), Convert.ToInt32(defaultView[i]["fontsize"]), Convert.ToInt32(defaultView[i]["fontstyle"]));
 				}
-				if (text3 == "specialen2")
+				if (lineName == "specialen2")
 				{
-					text2 = "   " + text2;
+					content = "   " + content;
 					if (rdCn.Checked)
 					{
-						flag = false;
+						show = false;
 					}
 				}
-				if (text3 == "PrintTotalNo")
+				if (lineName == "PrintTotalNo")
 				{
-					text = "2";
+					amount = "2";
 					if (!chTotalNo.Checked)
 					{
-						flag = false;
+						show = false;
 					}
 				}
-				if (text3 == "SubTotal")
+				if (lineName == "SubTotal")
 				{
-					text = "32.80";
+					amount = "32.80";
 				}
-				if (text3 == "dCharge")
+				if (lineName == "dCharge")
 				{
-					text = "1.00";
+					amount = "1.00";
 					if (OrderType != 0)
 					{
-						flag = false;
+						show = false;
 					}
 					if (!chDcharge.Checked)
 					{
-						flag = false;
+						show = false;
 					}
 				}
-				if (text3 == "GSTTAX" || text3 == "PSTTAX")
+				if (lineName == "GSTTAX" || lineName == "PSTTAX")
 				{
-					text = "0.00";
+					amount = "0.00";
 				}
-				if (text3 == "TAX")
+				if (lineName == "TAX")
 				{
-					text = "2.83";
+					amount = "2.83";
 				}
-				if (text3 == "Discount")
+				if (lineName == "Discount")
 				{
-					text = "1.50";
+					amount = "1.50";
 				}
-				if (text3 == "Tip")
+				if (lineName == "Tip")
 				{
-					text = "1.00";
-					text2 = CNN.config("TextForTip");
+					amount = "1.00";
+					content = CNN.config("TextForTip");
 				}
-				if (text3 == "Total")
+				if (lineName == "Total")
 				{
-					text = "36.13";
+					amount = "36.13";
 					if (OrderType != 0)
 					{
-						text = "35.13";
+						amount = "35.13";
 					}
 				}
-				if (text3 == "message1" || text3 == "message2")
+				if (lineName == "message1" || lineName == "message2")
 				{
 					if (OrderType != 1)
 					{
-						flag = false;
+						show = false;
 					}
 				}
-				if (text3 == "message3")
+				if (lineName == "message3")
 				{
 					if (OrderType == 0)
 					{
-						text2 = CNN.specialtext2.Trim();
+						content = CNN.specialtext2.Trim();
 					}
 					else
 					{
-						text2 = CNN.specialtext.Trim();
+						content = CNN.specialtext.Trim();
 					}
 				}
-				if (flag)
+				if (show)
 				{
 					Label label = new Label();
 					label.Name = defaultView[i]["id"].ToString();
 					label.BackColor = Color.White;
 					label.AutoSize = true;
-					label.Top = ((i == 0) ? 8 : (8 + num));
-					label.Text = text2;
-					if (text3 == "dishcn2")
+					label.Top = ((i == 0) ? 8 : (8 + offset));
+					label.Text = content;
+					if (lineName == "dishcn2")
 					{
 						label.Font = CnDishFont;
 					}
-					else if (text3 == "dishen2")
+					else if (lineName == "dishen2")
 					{
 						label.Font = EnDishFont;
 					}
-					else if (text3 == "specialcn2")
+					else if (lineName == "specialcn2")
 					{
 						label.Font = CnSpFont;
 					}
-					else if (text3 == "specialen2")
+					else if (lineName == "specialen2")
 					{
 						label.Font = EnSpFont;
 					}
@@ -731,7 +731,7 @@ namespace POSConfig
 					label.Left = 3;
 					label.Click += myLabel_click;
 					gbPreview.Controls.Add(label);
-					num2 = label.Height;
+					lineHeight = label.Height;
 					label.AutoSize = false;
 					if (CNN.GetBoolean(defaultView[i]["iscenter"]))
 					{
@@ -741,43 +741,43 @@ namespace POSConfig
 					{
 						label.AutoSize = true;
 					}
-					label.Height = num2;
-					num += num2;
-					if (text != "" && flag)
+					label.Height = lineHeight;
+					offset += lineHeight;
+					if (amount != "" && show)
 					{
-						Label label2 = new Label();
-						label2.Text = text.Trim();
-						label2.BackColor = Color.White;
-						label2.AutoSize = true;
-						if (text3 == "dishcn2")
+						Label amountLabel = new Label();
+						amountLabel.Text = amount.Trim();
+						amountLabel.BackColor = Color.White;
+						amountLabel.AutoSize = true;
+						if (lineName == "dishcn2")
 						{
-							label2.Font = CnDishFont;
+							amountLabel.Font = CnDishFont;
 						}
-						else if (text3 == "dishen2")
+						else if (lineName == "dishen2")
 						{
-							label2.Font = EnDishFont;
+							amountLabel.Font = EnDishFont;
 						}
-						else if (text3 == "specialcn2")
+						else if (lineName == "specialcn2")
 						{
-							label2.Font = CnSpFont;
+							amountLabel.Font = CnSpFont;
 						}
-						else if (text3 == "specialen2")
+						else if (lineName == "specialen2")
 						{
-							label2.Font = EnSpFont;
+							amountLabel.Font = EnSpFont;
 						}
 						else
 						{
-							label2.Font = getFont(defaultView[i]["fontname"].ToString(), Convert.ToInt32(defaultView[i]["fontsize"]), Convert.ToInt32(defaultView[i]["fontstyle"]));
+							amountLabel.Font = getFont(defaultView[i]["fontname"].ToString(), Convert.ToInt32(defaultView[i]["fontsize"]), Convert.ToInt32(defaultView[i]["fontstyle"]));
 						}
-						label2.Left = 255 - label2.Text.Trim().Length * Convert.ToInt32(defaultView[i]["fontsize"]);
-						if (text3 == "PrintTotalNo")
+						amountLabel.Left = 255 - amountLabel.Text.Trim().Length * Convert.ToInt32(defaultView[i]["fontsize"]);
+						if (lineName == "PrintTotalNo")
 						{
-							label2.Left = 220;
+							amountLabel.Left = 220;
 						}
-						label2.Top = label.Top;
-						gbPreview.Controls.Add(label2);
+						amountLabel.Top = label.Top;
+						gbPreview.Controls.Add(amountLabel);
 					}
-					text = "";
+					amount = "";
 				}
 			}
 		}
@@ -788,193 +788,193 @@ namespace POSConfig
 			defaultView.RowFilter = "pagename='kitchen' and isenable =1";
 			defaultView.Sort = "id";
 			gbPreview.Controls.Clear();
-			int num = 0;
-			int num2 = 0;
-			string text = "";
+			int offset = 0;
+			int lineHeight = 0;
+			string amount = "";
 			for (int i = 0; i < defaultView.Count; i++)
 			{
-				bool flag = true;
-				string text2 = defaultView[i]["content"].ToString();
-				string text3 = defaultView[i]["linename"].ToString();
-				if (text3 == "printtime")
+				bool show = true;
+				string content = defaultView[i]["content"].ToString();
+				string lineName = defaultView[i]["linename"].ToString();
+				if (lineName == "printtime")
 				{
-					text2 = DateTime.Now.ToShortDateString() + " " + DateTime.Now.ToLongTimeString();
+					content = DateTime.Now.ToShortDateString() + " " + DateTime.Now.ToLongTimeString();
 				}
-				if (text3 == "ordertype")
+				if (lineName == "ordertype")
 				{
 					if (chKitTodaysID.Checked)
 					{
-						text2 = (rdKitEn.Checked ? CNN.OrdertypesEn[OrderType] : (rdkitCn.Checked ? CNN.OrdertypesCn[OrderType] : (CNN.OrdertypesCn[OrderType] + " " + CNN.OrdertypesEn[OrderType]))) + "   #8";
+						content = (rdKitEn.Checked ? CNN.OrdertypesEn[OrderType] : (rdkitCn.Checked ? CNN.OrdertypesCn[OrderType] : (CNN.OrdertypesCn[OrderType] + " " + CNN.OrdertypesEn[OrderType]))) + "   #8";
 					}
 					else
 					{
-						text2 = (rdKitEn.Checked ? CNN.OrdertypesEn[OrderType] : (rdkitCn.Checked ? CNN.OrdertypesCn[OrderType] : (CNN.OrdertypesCn[OrderType] + " " + CNN.OrdertypesEn[OrderType])));
+						content = (rdKitEn.Checked ? CNN.OrdertypesEn[OrderType] : (rdkitCn.Checked ? CNN.OrdertypesCn[OrderType] : (CNN.OrdertypesCn[OrderType] + " " + CNN.OrdertypesEn[OrderType])));
 					}
 				}
-				if (text3 == "line3" || text3 == "DeliverAddress" || text3 == "CityZip" || text3 == "CustName" || text3 == "phone")
+				if (lineName == "line3" || lineName == "DeliverAddress" || lineName == "CityZip" || lineName == "CustName" || lineName == "phone")
 				{
 					if (!chKitCustInfo.Checked)
 					{
-						flag = false;
+						show = false;
 					}
 				}
-				if (text3 == "line2" || text3 == "waiter" || text3 == "table" || text3 == "person")
+				if (lineName == "line2" || lineName == "waiter" || lineName == "table" || lineName == "person")
 				{
 					if (CNN.intConfig("AppEdition") < 2)
 					{
-						flag = false;
+						show = false;
 					}
 					if (OrderType != 1 && OrderType != 4)
 					{
-						flag = false;
+						show = false;
 					}
 				}
-				if (text3 == "buffet")
+				if (lineName == "buffet")
 				{
 					if (CNN.intConfig("AppEdition") < 2)
 					{
-						flag = false;
+						show = false;
 					}
 					if (OrderType != 4)
 					{
-						flag = false;
+						show = false;
 					}
 				}
 				if (!chKitVoidtag.Checked || rdKitEn.Checked)
 				{
-					if (text3 == "voidedcn")
+					if (lineName == "voidedcn")
 					{
-						flag = false;
+						show = false;
 					}
 				}
 				if (!chKitVoidtag.Checked || !rdKitEn.Checked)
 				{
-					if (text3 == "voideden")
+					if (lineName == "voideden")
 					{
-						flag = false;
+						show = false;
 					}
 				}
 				if (!chRepringTag.Checked || rdKitEn.Checked)
 				{
-					if (text3 == "reprintcn")
+					if (lineName == "reprintcn")
 					{
-						flag = false;
+						show = false;
 					}
 				}
 				if (!chRepringTag.Checked || !rdKitEn.Checked)
 				{
-					if (text3 == "reprinten")
+					if (lineName == "reprinten")
 					{
-						flag = false;
+						show = false;
 					}
 				}
-				if (text3 == "dishcn1")
+				if (lineName == "dishcn1")
 				{
-					text = (chKitDishPrice.Checked ? "5.95" : "");
-					text2 = "   " + text2;
+					amount = (chKitDishPrice.Checked ? "5.95" : "");
+					content = "   " + content;
 					if (rdKitEn.Checked)
 					{
-						flag = false;
+						show = false;
 					}
 					CnDishFont = getFont(defaultView[i]["fontname"].ToString(), Convert.ToInt32(defaultView[i]["fontsize"]), Convert.ToInt32(defaultView[i]["fontstyle"]));
 				}
-				if (text3 == "dishen1")
+				if (lineName == "dishen1")
 				{
-					text = (chKitDishPrice.Checked ? "5.95" : "");
-					text2 = "   " + text2;
+					amount = (chKitDishPrice.Checked ? "5.95" : "");
+					content = "   " + content;
 					if (rdkitCn.Checked)
 					{
-						flag = false;
+						show = false;
 					}
 					EnDishFont = getFont(defaultView[i]["fontname"].ToString(), Convert.ToInt32(defaultView[i]["fontsize"]), Convert.ToInt32(defaultView[i]["fontstyle"]));
 				}
-				if (text3 == "dishcn2")
+				if (lineName == "dishcn2")
 				{
-					text = (chKitDishPrice.Checked ? "8.95" : "");
+					amount = (chKitDishPrice.Checked ? "8.95" : "");
 					if (chXAfterNumber.Checked)
 					{
-						text2 = "3X " + text2;
+						content = "3X " + content;
 					}
 					else
 					{
-						text2 = "3  " + text2;
+						content = "3  " + content;
 					}
 					if (rdKitEn.Checked)
 					{
-						flag = false;
+						show = false;
 					}
 				}
-				if (text3 == "dishen2")
+				if (lineName == "dishen2")
 				{
-					text = (chKitDishPrice.Checked ? "8.95" : "");
+					amount = (chKitDishPrice.Checked ? "8.95" : "");
 					if (chXAfterNumber.Checked)
 					{
-						text2 = "3X " + text2;
+						content = "3X " + content;
 					}
 					else
 					{
-						text2 = "3  " + text2;
+						content = "3  " + content;
 					}
 					if (rdkitCn.Checked)
 					{
-						flag = false;
+						show = false;
 					}
 				}
-				if (text3 == "specialcn1")
+				if (lineName == "specialcn1")
 				{
-					text2 = "   " + text2;
+					content = "   " + content;
 					if (rdKitEn.Checked)
 					{
-						flag = false;
+						show = false;
 					}
 					CnSpFont = getFont(defaultView[i]["fontname"].ToString(), Convert.ToInt32(defaultView[i]["fontsize"]), Convert.ToInt32(defaultView[i]["fontstyle"]));
 				}
-				if (text3 == "specialcn2")
+				if (lineName == "specialcn2")
 				{
-					text2 = "   " + text2;
+					content = "   " + content;
 					if (rdKitEn.Checked)
 					{
-						flag = false;
+						show = false;
 					}
 				}
-				if (text3 == "specialen1")
+				if (lineName == "specialen1")
 				{
-					text2 = "   " + text2;
+					content = "   " + content;
 					if (rdkitCn.Checked)
 					{
-						flag = false;
+						show = false;
 					}
 					EnSpFont = getFont(defaultView[i]["fontname"].ToString(), Convert.ToInt32(defaultView[i]["fontsize"]), Convert.ToInt32(defaultView[i]["fontstyle"]));
 				}
-				if (text3 == "specialen2")
+				if (lineName == "specialen2")
 				{
-					text2 = "   " + text2;
+					content = "   " + content;
 					if (rdkitCn.Checked)
 					{
-						flag = false;
+						show = false;
 					}
 				}
-				if (flag)
+				if (show)
 				{
 					Label label = new Label();
 					label.Name = defaultView[i]["id"].ToString();
 					label.BackColor = Color.White;
 					label.AutoSize = true;
-					label.Top = ((i == 0) ? 8 : (8 + num));
-					label.Text = text2;
-					if (text3 == "dishcn2")
+					label.Top = ((i == 0) ? 8 : (8 + offset));
+					label.Text = content;
+					if (lineName == "dishcn2")
 					{
 						label.Font = CnDishFont;
 					}
-					else if (text3 == "dishen2")
+					else if (lineName == "dishen2")
 					{
 						label.Font = EnDishFont;
 					}
-					else if (text3 == "specialcn2")
+					else if (lineName == "specialcn2")
 					{
 						label.Font = CnSpFont;
 					}
-					else if (text3 == "specialen2")
+					else if (lineName == "specialen2")
 					{
 						label.Font = EnSpFont;
 					}
@@ -989,7 +989,7 @@ namespace POSConfig
 					label.Left = 3;
 					label.Click += myLabel_click;
 					gbPreview.Controls.Add(label);
-					num2 = label.Height;
+					lineHeight = label.Height;
 					label.AutoSize = false;
 					if (CNN.GetBoolean(defaultView[i]["iscenter"]))
 					{
@@ -999,377 +999,377 @@ namespace POSConfig
 					{
 						label.AutoSize = true;
 					}
-					label.Height = num2;
-					num += num2;
-					if (text != "" && flag)
+					label.Height = lineHeight;
+					offset += lineHeight;
+					if (amount != "" && show)
 					{
-						Label label2 = new Label();
-						label2.Text = text.Trim();
-						label2.AutoSize = true;
-						if (text3 == "dishcn2")
+						Label amountLabel = new Label();
+						amountLabel.Text = amount.Trim();
+						amountLabel.AutoSize = true;
+						if (lineName == "dishcn2")
 						{
-							label2.Font = CnDishFont;
+							amountLabel.Font = CnDishFont;
 						}
-						else if (text3 == "dishen2")
+						else if (lineName == "dishen2")
 						{
-							label2.Font = EnDishFont;
+							amountLabel.Font = EnDishFont;
 						}
-						else if (text3 == "specialcn2")
+						else if (lineName == "specialcn2")
 						{
-							label2.Font = CnSpFont;
+							amountLabel.Font = CnSpFont;
 						}
-						else if (text3 == "specialen2")
+						else if (lineName == "specialen2")
 						{
-							label2.Font = EnSpFont;
+							amountLabel.Font = EnSpFont;
 						}
 						else
 						{
-							label2.Font = getFont(defaultView[i]["fontname"].ToString(), Convert.ToInt32(defaultView[i]["fontsize"]), Convert.ToInt32(defaultView[i]["fontstyle"]));
+							amountLabel.Font = getFont(defaultView[i]["fontname"].ToString(), Convert.ToInt32(defaultView[i]["fontsize"]), Convert.ToInt32(defaultView[i]["fontstyle"]));
 						}
-						label2.Left = 255 - label2.Text.Trim().Length * Convert.ToInt32(defaultView[i]["fontsize"]);
-						if (text3 == "PrintTotalNo")
+						amountLabel.Left = 255 - amountLabel.Text.Trim().Length * Convert.ToInt32(defaultView[i]["fontsize"]);
+						if (lineName == "PrintTotalNo")
 						{
-							label2.Left = 220;
+							amountLabel.Left = 220;
 						}
-						label2.Top = label.Top;
-						gbPreview.Controls.Add(label2);
+						amountLabel.Top = label.Top;
+						gbPreview.Controls.Add(amountLabel);
 					}
-					text = "";
+					amount = "";
 				}
 			}
 		}
 
 		private void PreviewCheck()
 		{
-			string text = rdCashCh.Checked ? "pagename='check' and isenable =1" : "pagename='credit' and isenable =1";
+			string filter = rdCashCh.Checked ? "pagename='check' and isenable =1" : "pagename='credit' and isenable =1";
 			DataView defaultView = Printpre.DefaultView;
-			defaultView.RowFilter = text;
+			defaultView.RowFilter = filter;
 			defaultView.Sort = "id";
 			gbPreview.Controls.Clear();
-			int num = 0;
-			int num2 = 0;
-			string text2 = "";
+			int offset = 0;
+			int lineHeight = 0;
+			string amount = "";
 			for (int i = 0; i < defaultView.Count; i++)
 			{
-				bool flag = true;
-				string text3 = defaultView[i]["content"].ToString();
-				string text4 = defaultView[i]["linename"].ToString();
-				if (text4 == "resname")
+				bool show = true;
+				string content = defaultView[i]["content"].ToString();
+				string lineName = defaultView[i]["linename"].ToString();
+				if (lineName == "resname")
 				{
-					text3 = CNN.resname;
+					content = CNN.resname;
 				}
-				if (text4 == "resname2")
+				if (lineName == "resname2")
 				{
-					text3 = CNN.resname2;
+					content = CNN.resname2;
 				}
-				if (text4 == "AddressAndTelInfo")
+				if (lineName == "AddressAndTelInfo")
 				{
-					text3 = CNN.AddressAndTelInfo;
+					content = CNN.AddressAndTelInfo;
 				}
-				if (text4 == "faxinfo")
+				if (lineName == "faxinfo")
 				{
-					text3 = CNN.faxinfo;
+					content = CNN.faxinfo;
 				}
-				if (text4 == "email")
+				if (lineName == "email")
 				{
-					text3 = CNN.email;
+					content = CNN.email;
 				}
-				if (text4 == "printtime")
+				if (lineName == "printtime")
 				{
-					text3 = DateTime.Now.ToShortDateString() + " " + DateTime.Now.ToLongTimeString();
+					content = DateTime.Now.ToShortDateString() + " " + DateTime.Now.ToLongTimeString();
 				}
-				if (text4 == "AddressAndTelInfo" || text4 == "faxinfo" || text4 == "email")
+				if (lineName == "AddressAndTelInfo" || lineName == "faxinfo" || lineName == "email")
 				{
 					if (!chRestOnfoCheck.Checked)
 					{
-						flag = false;
+						show = false;
 					}
 				}
-				if (text4 == "ordertype")
+				if (lineName == "ordertype")
 				{
 					if (chDodaysIDCheck.Checked)
 					{
-						text3 = ((rdCheckEn.Checked || rdCreditReceipt.Checked) ? CNN.OrdertypesEn[OrderType] : CNN.OrdertypesCn[OrderType]) + "   #8" + (rdCreditReceipt.Checked ? " Swiped" : "");
+						content = ((rdCheckEn.Checked || rdCreditReceipt.Checked) ? CNN.OrdertypesEn[OrderType] : CNN.OrdertypesCn[OrderType]) + "   #8" + (rdCreditReceipt.Checked ? " Swiped" : "");
 					}
 					else
 					{
-						text3 = ((rdCheckEn.Checked || rdCreditReceipt.Checked) ? CNN.OrdertypesEn[OrderType] : CNN.OrdertypesCn[OrderType]) + (rdCreditReceipt.Checked ? " Swiped" : "");
+						content = ((rdCheckEn.Checked || rdCreditReceipt.Checked) ? CNN.OrdertypesEn[OrderType] : CNN.OrdertypesCn[OrderType]) + (rdCreditReceipt.Checked ? " Swiped" : "");
 					}
 				}
-				if (text4 == "line1" || text4 == "DeliverAddress" || text4 == "CityZip" || text4 == "CustName" || text4 == "phone" || text4 == "printnote")
+				if (lineName == "line1" || lineName == "DeliverAddress" || lineName == "CityZip" || lineName == "CustName" || lineName == "phone" || lineName == "printnote")
 				{
 					if (OrderType != 0)
 					{
-						flag = false;
+						show = false;
 					}
-					if (text4 == "printnote" && !chCustNote.Checked)
+					if (lineName == "printnote" && !chCustNote.Checked)
 					{
-						flag = false;
+						show = false;
 					}
-					if (text4 == "CustName" && (OrderType == 0 || (OrderType > 0 && chCustToGoWait.Checked)))
+					if (lineName == "CustName" && (OrderType == 0 || (OrderType > 0 && chCustToGoWait.Checked)))
 					{
-						flag = true;
+						show = true;
 					}
 				}
-				if (text4 == "line2" || text4 == "waiter" || text4 == "table" || text4 == "person")
+				if (lineName == "line2" || lineName == "waiter" || lineName == "table" || lineName == "person")
 				{
 					if (CNN.intConfig("AppEdition") < 2)
 					{
-						flag = false;
+						show = false;
 					}
 					if (OrderType != 1 && OrderType != 4)
 					{
-						flag = false;
+						show = false;
 					}
-					if (text4 == "person" && !CNN.boolConfig("IfNeedHostFunction"))
+					if (lineName == "person" && !CNN.boolConfig("IfNeedHostFunction"))
 					{
-						flag = false;
+						show = false;
 					}
 				}
-				if (text4 == "buffet")
+				if (lineName == "buffet")
 				{
 					if (CNN.intConfig("AppEdition") < 2)
 					{
-						flag = false;
+						show = false;
 					}
 					if (OrderType != 4)
 					{
-						flag = false;
+						show = false;
 					}
 				}
-				if ((text4 == "GSTTAX" || text4 == "PSTTAX") && !CNN.boolConfig("CanadaTax"))
+				if ((lineName == "GSTTAX" || lineName == "PSTTAX") && !CNN.boolConfig("CanadaTax"))
 				{
-					flag = false;
+					show = false;
 				}
-				if (text4 == "TAX" && CNN.boolConfig("CanadaTax"))
+				if (lineName == "TAX" && CNN.boolConfig("CanadaTax"))
 				{
-					flag = false;
+					show = false;
 				}
-				if (text4 == "dishcn1")
+				if (lineName == "dishcn1")
 				{
-					text2 = "5.95";
+					amount = "5.95";
 					if (chDeliNoDetailFee.Checked && OrderType == 0)
 					{
-						text2 = "";
+						amount = "";
 					}
-					text3 = "   " + text3;
+					content = "   " + content;
 					if (rdCheckEn.Checked)
 					{
-						flag = false;
+						show = false;
 					}
 					CnDishFont = getFont(defaultView[i]["fontname"].ToString(), Convert.ToInt32(defaultView[i]["fontsize"]), Convert.ToInt32(defaultView[i]["fontstyle"]));
 				}
-				if (text4 == "dishen1")
+				if (lineName == "dishen1")
 				{
-					text2 = "5.95";
+					amount = "5.95";
 					if (chDeliNoDetailFee.Checked && OrderType == 0)
 					{
-						text2 = "";
+						amount = "";
 					}
-					text3 = "   " + text3;
+					content = "   " + content;
 					if (rdCheckCn.Checked)
 					{
-						flag = false;
+						show = false;
 					}
 					EnDishFont = getFont(defaultView[i]["fontname"].ToString(), Convert.ToInt32(defaultView[i]["fontsize"]), Convert.ToInt32(defaultView[i]["fontstyle"]));
 				}
-				if (text4 == "dishcn2")
+				if (lineName == "dishcn2")
 				{
-					text2 = "8.95";
+					amount = "8.95";
 					if (chDeliNoDetailFee.Checked && OrderType == 0)
 					{
-						text2 = "";
+						amount = "";
 					}
 					if (chXAfterNumber.Checked)
 					{
-						text3 = "3X " + text3;
+						content = "3X " + content;
 					}
 					else
 					{
-						text3 = "3  " + text3;
+						content = "3  " + content;
 					}
 					if (rdCheckEn.Checked)
 					{
-						flag = false;
+						show = false;
 					}
 				}
-				if (text4 == "dishen2")
+				if (lineName == "dishen2")
 				{
-					text2 = "8.95";
+					amount = "8.95";
 					if (chDeliNoDetailFee.Checked && OrderType == 0)
 					{
-						text2 = "";
+						amount = "";
 					}
 					if (chXAfterNumber.Checked)
 					{
-						text3 = "3X " + text3;
+						content = "3X " + content;
 					}
 					else
 					{
-						text3 = "3  " + text3;
+						content = "3  " + content;
 					}
 					if (rdCheckCn.Checked)
 					{
-						flag = false;
+						show = false;
 					}
 				}
-				if (text4 == "specialcn1")
+				if (lineName == "specialcn1")
 				{
-					text3 = "   " + text3;
+					content = "   " + content;
 					if (rdCheckEn.Checked)
 					{
-						flag = false;
+						show = false;
 					}
 					CnSpFont = getFont(defaultView[i]["fontname"].ToString(), Convert.ToInt32(defaultView[i]["fontsize"]), Convert.ToInt32(defaultView[i]["fontstyle"]));
 				}
-				if (text4 == "specialcn2")
+				if (lineName == "specialcn2")
 				{
-					text3 = "   " + text3;
+					content = "   " + content;
 					if (rdCheckEn.Checked)
 					{
-						flag = false;
+						show = false;
 					}
 				}
-				if (text4 == "specialen1")
+				if (lineName == "specialen1")
 				{
-					text3 = "   " + text3;
+					content = "   " + content;
 					if (rdCheckCn.Checked)
 					{
-						flag = false;
+						show = false;
 					}
 					EnSpFont = getFont(defaultView[i]["fontname"].ToString(), Convert.ToInt32(defaultView[i]["fontsize"]), Convert.ToInt32(defaultView[i]["fontstyle"]));
 				}
-				if (text4 == "specialen2")
+				if (lineName == "specialen2")
 				{
-					text3 = "   " + text3;
+					content = "   " + content;
 					if (rdCheckCn.Checked)
 					{
-						flag = false;
+						show = false;
 					}
 				}
-				if (text4 == "PrintTotalNo")
+				if (lineName == "PrintTotalNo")
 				{
-					text2 = "2";
+					amount = "2";
 					if (!chTotalNo.Checked)
 					{
-						flag = false;
+						show = false;
 					}
 				}
-				if (text4 == "SubTotal")
+				if (lineName == "SubTotal")
 				{
-					text2 = "32.80";
+					amount = "32.80";
 				}
-				if (text4 == "dCharge")
+				if (lineName == "dCharge")
 				{
-					text2 = "1.00";
+					amount = "1.00";
 					if (OrderType != 0)
 					{
-						flag = false;
+						show = false;
 					}
 					if (!chDcharge.Checked)
 					{
-						flag = false;
+						show = false;
 					}
 				}
-				if (text4 == "GSTTAX" || text4 == "PSTTAX")
+				if (lineName == "GSTTAX" || lineName == "PSTTAX")
 				{
-					text2 = "0.00";
+					amount = "0.00";
 				}
-				if (text4 == "TAX")
+				if (lineName == "TAX")
 				{
-					text2 = "2.83";
+					amount = "2.83";
 				}
-				if (text4 == "Discount")
+				if (lineName == "Discount")
 				{
-					text2 = "1.50";
+					amount = "1.50";
 				}
-				if (text4 == "Tip")
+				if (lineName == "Tip")
 				{
-					text2 = "1.00";
-					text3 = CNN.config("TextForTip");
+					amount = "1.00";
+					content = CNN.config("TextForTip");
 				}
-				if (text4 == "Total")
+				if (lineName == "Total")
 				{
-					text2 = "36.13";
+					amount = "36.13";
 					if (OrderType != 0)
 					{
-						text2 = "35.13";
+						amount = "35.13";
 					}
 				}
-				if (text4 == "message1" || text4 == "message2")
+				if (lineName == "message1" || lineName == "message2")
 				{
 					if (OrderType != 1)
 					{
-						flag = false;
+						show = false;
 					}
 				}
-				if (text4 == "message4" || text4 == "message5")
+				if (lineName == "message4" || lineName == "message5")
 				{
 					if (!chPrinttip.Checked)
 					{
-						flag = false;
+						show = false;
 					}
 				}
-				if (text4 == "message6" && rdCashCh.Checked)
+				if (lineName == "message6" && rdCashCh.Checked)
 				{
-					flag = false;
+					show = false;
 				}
-				if (text4 == "message3")
+				if (lineName == "message3")
 				{
 					if (OrderType == 0)
 					{
-						text3 = CNN.specialtext2.Trim();
+						content = CNN.specialtext2.Trim();
 					}
 					else
 					{
-						text3 = CNN.specialtext.Trim();
+						content = CNN.specialtext.Trim();
 					}
 				}
-				if (text4 == "Payment")
+				if (lineName == "Payment")
 				{
-					text2 = "40.00";
+					amount = "40.00";
 				}
-				if (text4 == "Change")
+				if (lineName == "Change")
 				{
-					text2 = ((OrderType == 0) ? "3.87" : "4.87");
+					amount = ((OrderType == 0) ? "3.87" : "4.87");
 				}
-				if (text4 == "Paidby")
+				if (lineName == "Paidby")
 				{
-					text2 = "Cash";
+					amount = "Cash";
 				}
-				if (text4 == "Unpaid")
+				if (lineName == "Unpaid")
 				{
-					text2 = "0.00";
+					amount = "0.00";
 				}
-				if (text4 == "amount")
+				if (lineName == "amount")
 				{
-					text2 = "36.13";
+					amount = "36.13";
 				}
-				if (text4 == "creditTip" || text4 == "creditTotal")
+				if (lineName == "creditTip" || lineName == "creditTotal")
 				{
-					text2 = "________";
+					amount = "________";
 				}
-				if (flag)
+				if (show)
 				{
 					Label label = new Label();
 					label.Name = defaultView[i]["id"].ToString();
 					label.BackColor = Color.White;
 					label.AutoSize = true;
-					label.Top = ((i == 0) ? 8 : (8 + num));
-					label.Text = text3;
-					if (text4 == "dishcn2")
+					label.Top = ((i == 0) ? 8 : (8 + offset));
+					label.Text = content;
+					if (lineName == "dishcn2")
 					{
 						label.Font = CnDishFont;
 					}
-					else if (text4 == "dishen2")
+					else if (lineName == "dishen2")
 					{
 						label.Font = EnDishFont;
 					}
-					else if (text4 == "specialcn2")
+					else if (lineName == "specialcn2")
 					{
 						label.Font = CnSpFont;
 					}
-					else if (text4 == "specialen2")
+					else if (lineName == "specialen2")
 					{
 						label.Font = EnSpFont;
 					}
@@ -1384,7 +1384,7 @@ namespace POSConfig
 					label.Left = 3;
 					label.Click += myLabel_click;
 					gbPreview.Controls.Add(label);
-					num2 = label.Height;
+					lineHeight = label.Height;
 					label.AutoSize = false;
 					if (CNN.GetBoolean(defaultView[i]["iscenter"]))
 					{
@@ -1394,42 +1394,42 @@ namespace POSConfig
 					{
 						label.AutoSize = true;
 					}
-					label.Height = num2;
-					num += num2;
-					if (text2 != "" && flag)
+					label.Height = lineHeight;
+					offset += lineHeight;
+					if (amount != "" && show)
 					{
-						Label label2 = new Label();
-						label2.Text = text2.Trim();
-						label2.AutoSize = true;
-						if (text4 == "dishcn2")
+						Label amountLabel = new Label();
+						amountLabel.Text = amount.Trim();
+						amountLabel.AutoSize = true;
+						if (lineName == "dishcn2")
 						{
-							label2.Font = CnDishFont;
+							amountLabel.Font = CnDishFont;
 						}
-						else if (text4 == "dishen2")
+						else if (lineName == "dishen2")
 						{
-							label2.Font = EnDishFont;
+							amountLabel.Font = EnDishFont;
 						}
-						else if (text4 == "specialcn2")
+						else if (lineName == "specialcn2")
 						{
-							label2.Font = CnSpFont;
+							amountLabel.Font = CnSpFont;
 						}
-						else if (text4 == "specialen2")
+						else if (lineName == "specialen2")
 						{
-							label2.Font = EnSpFont;
+							amountLabel.Font = EnSpFont;
 						}
 						else
 						{
-							label2.Font = getFont(defaultView[i]["fontname"].ToString(), Convert.ToInt32(defaultView[i]["fontsize"]), Convert.ToInt32(defaultView[i]["fontstyle"]));
+							amountLabel.Font = getFont(defaultView[i]["fontname"].ToString(), Convert.ToInt32(defaultView[i]["fontsize"]), Convert.ToInt32(defaultView[i]["fontstyle"]));
 						}
-						label2.Left = 255 - label2.Text.Trim().Length * Convert.ToInt32(defaultView[i]["fontsize"]);
-						if (text4 == "PrintTotalNo")
+						amountLabel.Left = 255 - amountLabel.Text.Trim().Length * Convert.ToInt32(defaultView[i]["fontsize"]);
+						if (lineName == "PrintTotalNo")
 						{
-							label2.Left = 220;
+							amountLabel.Left = 220;
 						}
-						label2.Top = label.Top;
-						gbPreview.Controls.Add(label2);
+						amountLabel.Top = label.Top;
+						gbPreview.Controls.Add(amountLabel);
 					}
-					text2 = "";
+					amount = "";
 				}
 			}
 		}
@@ -1454,10 +1454,10 @@ namespace POSConfig
 				chCenter.Enabled = (currID > -1);
 				if (currID > -1)
 				{
-					DataRow[] array = Printpre.Select("id=" + currID);
-					if (array.Length > 0)
+					DataRow[] rows = Printpre.Select("id=" + currID);
+					if (rows.Length > 0)
 					{
-						chCenter.Checked = CNN.GetBoolean(array[0]["iscenter"]);
+						chCenter.Checked = CNN.GetBoolean(rows[0]["iscenter"]);
 					}
 				}
 			}
@@ -1479,10 +1479,10 @@ namespace POSConfig
 				chKitCenter.Enabled = (currID > -1);
 				if (currID > -1)
 				{
-					DataRow[] array2 = Printpre.Select("id=" + currID);
-					if (array2.Length > 0)
+					DataRow[] rows = Printpre.Select("id=" + currID);
+					if (rows.Length > 0)
 					{
-						chKitCenter.Checked = CNN.GetBoolean(array2[0]["iscenter"]);
+						chKitCenter.Checked = CNN.GetBoolean(rows[0]["iscenter"]);
 					}
 				}
 			}
@@ -1504,10 +1504,10 @@ namespace POSConfig
 				btCheckCenter.Enabled = (currID > -1);
 				if (currID > -1)
 				{
-					DataRow[] array3 = Printpre.Select("id=" + currID);
-					if (array3.Length > 0)
+					DataRow[] rows = Printpre.Select("id=" + currID);
+					if (rows.Length > 0)
 					{
-						btCheckCenter.Checked = CNN.GetBoolean(array3[0]["iscenter"]);
+						btCheckCenter.Checked = CNN.GetBoolean(rows[0]["iscenter"]);
 					}
 				}
 			}
@@ -1531,18 +1531,18 @@ namespace POSConfig
 			{
 				CNN.loadPrintpre();
 			}
-			DataRow[] array = CNN.Printpre.Select("pagename='common' and linename = '" + key + "'");
+			DataRow[] rows = CNN.Printpre.Select("pagename='common' and linename = '" + key + "'");
 			string result = "";
-			if (array.Length > 0)
+			if (rows.Length > 0)
 			{
-				result = array[0]["content"].ToString().Trim();
+				result = rows[0]["content"].ToString().Trim();
 			}
 			else
 			{
-				array = Printpre.Select("pagename='common' and linename like '%" + key + "%'");
-				if (array.Length > 0)
+				rows = Printpre.Select("pagename='common' and linename like '%" + key + "%'");
+				if (rows.Length > 0)
 				{
-					result = array[0]["content"].ToString().Trim();
+					result = rows[0]["content"].ToString().Trim();
 				}
 			}
 			return result;
@@ -1570,18 +1570,18 @@ namespace POSConfig
 
 		private void btOrderType_Click(object sender, EventArgs e)
 		{
-			frmOrderFilter frmOrderFilter2 = new frmOrderFilter();
-			frmOrderFilter2.OrderType = OrderType;
-			frmOrderFilter2.ShowDialog();
-			if (frmOrderFilter2.status)
+			frmOrderFilter orderFilter = new frmOrderFilter();
+			orderFilter.OrderType = OrderType;
+			orderFilter.ShowDialog();
+			if (orderFilter.status)
 			{
-				OrderType = frmOrderFilter2.OrderType;
+				OrderType = orderFilter.OrderType;
 				FreshPreview();
 				chDcharge.Enabled = (OrderType == 0);
 				chDeliNoDetailFee.Enabled = (OrderType == 0);
 				chDineInOrderNo.Enabled = (OrderType == 1);
 			}
-			frmOrderFilter2.Dispose();
+			orderFilter.Dispose();
 		}
 
 		private void rdEn_CheckedChanged(object sender, EventArgs e)
@@ -1671,10 +1671,10 @@ namespace POSConfig
 		private void chCenter_CheckedChanged(object sender, EventArgs e)
 		{
 			chCenter.BackColor = (chCenter.Checked ? Color.White : Color.LightGray);
-			DataRow[] array = Printpre.Select("id=" + currID);
-			if (array.Length > 0)
+			DataRow[] rows = Printpre.Select("id=" + currID);
+			if (rows.Length > 0)
 			{
-				array[0]["iscenter"] = (chCenter.Checked ? 1 : 0);
+				rows[0]["iscenter"] = (chCenter.Checked ? 1 : 0);
 			}
 			FreshPreview();
 		}
@@ -1815,15 +1815,15 @@ namespace POSConfig
 
 		private void btKitOrderType_Click(object sender, EventArgs e)
 		{
-			frmOrderFilter frmOrderFilter2 = new frmOrderFilter();
-			frmOrderFilter2.OrderType = OrderType;
-			frmOrderFilter2.ShowDialog();
-			if (frmOrderFilter2.status)
+			frmOrderFilter orderFilter = new frmOrderFilter();
+			orderFilter.OrderType = OrderType;
+			orderFilter.ShowDialog();
+			if (orderFilter.status)
 			{
-				OrderType = frmOrderFilter2.OrderType;
+				OrderType = orderFilter.OrderType;
 				FreshPreview();
 			}
-			frmOrderFilter2.Dispose();
+			orderFilter.Dispose();
 		}
 
 		private void btKitFont_Click(object sender, EventArgs e)
@@ -1857,19 +1857,19 @@ namespace POSConfig
 			}
 			else
 			{
-				frmShowMess frmShowMess2 = new frmShowMess("Select Operate Object First!ex.Click the Print Preview page.");
-				frmShowMess2.ShowDialog();
-				frmShowMess2.Dispose();
+				frmShowMess message = new frmShowMess("Select Operate Object First!ex.Click the Print Preview page.");
+				message.ShowDialog();
+				message.Dispose();
 			}
 		}
 
 		private void chKitCenter_CheckedChanged(object sender, EventArgs e)
 		{
 			chKitCenter.BackColor = (chKitCenter.Checked ? Color.White : Color.LightGray);
-			DataRow[] array = Printpre.Select("id=" + currID);
-			if (array.Length > 0)
+			DataRow[] rows = Printpre.Select("id=" + currID);
+			if (rows.Length > 0)
 			{
-				array[0]["iscenter"] = (chKitCenter.Checked ? 1 : 0);
+				rows[0]["iscenter"] = (chKitCenter.Checked ? 1 : 0);
 			}
 			FreshPreview();
 		}
@@ -1924,15 +1924,15 @@ namespace POSConfig
 
 		private void btCheckOrderType_Click(object sender, EventArgs e)
 		{
-			frmOrderFilter frmOrderFilter2 = new frmOrderFilter();
-			frmOrderFilter2.OrderType = OrderType;
-			frmOrderFilter2.ShowDialog();
-			if (frmOrderFilter2.status)
+			frmOrderFilter orderFilter = new frmOrderFilter();
+			orderFilter.OrderType = OrderType;
+			orderFilter.ShowDialog();
+			if (orderFilter.status)
 			{
-				OrderType = frmOrderFilter2.OrderType;
+				OrderType = orderFilter.OrderType;
 				FreshPreview();
 			}
-			frmOrderFilter2.Dispose();
+			orderFilter.Dispose();
 		}
 
 		private void btCheckFont_Click(object sender, EventArgs e)
@@ -1966,19 +1966,19 @@ namespace POSConfig
 			}
 			else
 			{
-				frmShowMess frmShowMess2 = new frmShowMess("Select Operate Object First!ex.Click the Print Preview page.");
-				frmShowMess2.ShowDialog();
-				frmShowMess2.Dispose();
+				frmShowMess message = new frmShowMess("Select Operate Object First!ex.Click the Print Preview page.");
+				message.ShowDialog();
+				message.Dispose();
 			}
 		}
 
 		private void btCheckCenter_CheckedChanged(object sender, EventArgs e)
 		{
 			btCheckCenter.BackColor = (btCheckCenter.Checked ? Color.White : Color.LightGray);
-			DataRow[] array = Printpre.Select("id=" + currID);
-			if (array.Length > 0)
+			DataRow[] rows = Printpre.Select("id=" + currID);
+			if (rows.Length > 0)
 			{
-				array[0]["iscenter"] = (btCheckCenter.Checked ? 1 : 0);
+				rows[0]["iscenter"] = (btCheckCenter.Checked ? 1 : 0);
 			}
 			FreshPreview();
 		}
