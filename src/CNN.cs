@@ -85,13 +85,11 @@ namespace POSConfig
 
         public static string TurnSampleCH(string str)
         {
-            string a = str.Trim();
             return Translate(str, strChTrad, strChSimp); 
         }
 
         public static string TurnTradCH(string str)
         {
-            string a=str.Trim();
             return Translate(str, strChSimp, strChTrad); 
         }
 
@@ -236,17 +234,17 @@ namespace POSConfig
 
         public static void loadLang()
         {
-            DbClass dbSapi = new DbClass(DBConfig);
+            DbClass dbc = new DbClass(DBConfig);
 
             //load Lang
             string strsql = "select * from languages";
-            dbSapi.TableFill(dbSapi.Sqliteconn, strsql, ref  DtLang);   //get  table
+            dbc.TableFill(dbc.Sqliteconn, strsql, ref  DtLang);   //get  table
             DtLang.TableName = "languages";    //set tablename
             DtLang.PrimaryKey = new DataColumn[] { DtLang.Columns["BaseTxt"] };
             
             //释放
-            dbSapi.Sqliteconn.Close();
-            dbSapi = null;
+            dbc.Sqliteconn.Close();
+            dbc = null;
         }
 
         public static string funcLang(string str)
@@ -329,32 +327,32 @@ namespace POSConfig
 
         public static void SqliteSaveConfig(string Tbname, DataTable Dt)
         {
-            DbClass dbSapi = new DbClass(DBConfig);
+            DbClass dbc = new DbClass(DBConfig);
 
             //clear origin data from sqlite
             string strsqlDesc = "delete  from  " + Tbname;
-            dbSapi.UpdateDB(dbSapi.Sqliteconn, strsqlDesc, null);
+            dbc.UpdateDB(dbc.Sqliteconn, strsqlDesc, null);
             strsqlDesc = "select * from  " + Tbname;
-            dbSapi.dbfill(dbSapi.Sqliteconn, strsqlDesc, Dt);
+            dbc.dbfill(dbc.Sqliteconn, strsqlDesc, Dt);
 
             //释放
-            dbSapi.Sqliteconn.Close();
-            dbSapi = null;
+            dbc.Sqliteconn.Close();
+            dbc = null;
         }
 
         public static void loadConfig()
         {
-            DbClass dbSapi = new DbClass(DBConfig);
+            DbClass dbc = new DbClass(DBConfig);
 
             //load config
             string strsql = "select * from config order by id";
-            dbSapi.TableFill(dbSapi.Sqliteconn, strsql, ref  DTconfig);   //get  table
+            dbc.TableFill(dbc.Sqliteconn, strsql, ref  DTconfig);   //get  table
             DTconfig.TableName = "config";    //set tablename
             DTconfig.PrimaryKey = new DataColumn[] { DTconfig.Columns["ID"] };
             
             //释放
-            dbSapi.Sqliteconn.Close();
-            dbSapi = null;
+            dbc.Sqliteconn.Close();
+            dbc = null;
             //*******************
             ServerName = config("DBdir");
             if (ServerName == "") ServerName = "Localhost";
@@ -384,40 +382,40 @@ namespace POSConfig
 
         public static void loadPrinterTable()
         {
-            DbClass dbSapi = new DbClass(DBConfig);
+            DbClass dbc = new DbClass(DBConfig);
 
             string strsql = "select * from printers";
             printertb.TableName = "printers";  
-            dbSapi.TableFill(dbSapi.Sqliteconn, strsql, ref  printertb);  
+            dbc.TableFill(dbc.Sqliteconn, strsql, ref  printertb);  
 
             //释放
-            dbSapi.Sqliteconn.Close();
-            dbSapi = null;
+            dbc.Sqliteconn.Close();
+            dbc = null;
         }
 
         public static void loadPrintpre()
         {
-            DbClass dbSapi = new DbClass(DBConfig);
+            DbClass dbc = new DbClass(DBConfig);
 
             string strsql = "select * from  printerprev";
-            dbSapi.TableFill(dbSapi.Sqliteconn, strsql, ref  Printpre);  
+            dbc.TableFill(dbc.Sqliteconn, strsql, ref  Printpre);  
             Printpre.TableName = "printerprev";
             Printpre.PrimaryKey = new DataColumn[] { Printpre.Columns["ID"] };
             
             //释放
-            dbSapi.Sqliteconn.Close();
-            dbSapi = null;
+            dbc.Sqliteconn.Close();
+            dbc = null;
         }
 
         public static void getClientTableConfig(string tbName)
         {
             DataTable Dt = new DataTable();
-            DbClass dbSapi = new DbClass(DBConfig);
+            DbClass dbc = new DbClass(DBConfig);
             string strSql1 = "select * from " + tbName;
-            dbSapi.TableFill(dbSapi.Sqliteconn, strSql1, ref Dt);
+            dbc.TableFill(dbc.Sqliteconn, strSql1, ref Dt);
             //释放
-            dbSapi.Sqliteconn.Close();
-            dbSapi = null;
+            dbc.Sqliteconn.Close();
+            dbc = null;
             MySqlSaveDb(tbName, Dt);
             Dt.Dispose();
         }
@@ -425,30 +423,30 @@ namespace POSConfig
         public static void getClientTable(string tbName)
         {
             DataTable Dt = new DataTable();
-            DbClass dbSapi = new DbClass(DBLite);
+            DbClass dbc = new DbClass(DBLite);
             string strSql1 = "select * from " + tbName;
-            dbSapi.TableFill(dbSapi.Sqliteconn, strSql1, ref Dt);
+            dbc.TableFill(dbc.Sqliteconn, strSql1, ref Dt);
             //释放
-            dbSapi.Sqliteconn.Close();
-            dbSapi = null;
+            dbc.Sqliteconn.Close();
+            dbc = null;
             MySqlSaveDb(tbName, Dt);
             Dt.Dispose();
         }
 
         public static void MySqlSaveDb(string Tbname, DataTable Dt)
         {
-            DbClass dbSapi = new DbClass(ServerName, UserName, UserPass,DBname,ServerCode);
+            DbClass dbc = new DbClass(ServerName, UserName, UserPass,DBname,ServerCode);
 
 
             //clear origin data from mysql
             string strsqlDesc = "delete  from  " + Tbname;
-            dbSapi.UpdateDB(dbSapi.Mysqlconn, strsqlDesc, null);
+            dbc.UpdateDB(dbc.Mysqlconn, strsqlDesc, null);
 
             strsqlDesc = "select * from  " + Tbname;
-            dbSapi.dbfill2(dbSapi.Mysqlconn, strsqlDesc, Dt, Tbname);
+            dbc.dbfill2(dbc.Mysqlconn, strsqlDesc, Dt, Tbname);
 
-            dbSapi.Mysqlconn.Close();
-            dbSapi = null;
+            dbc.Mysqlconn.Close();
+            dbc = null;
         }
 
         public static string Execute(string dosCommand, int outtime)
@@ -522,11 +520,11 @@ namespace POSConfig
             return false;
         }
 
-        public static bool ExeclsqlFile(string strPatch)  //带合理性判断
+        public static bool ExeclsqlFile(string strPath)  //带合理性判断
         {
             try
             {
-                FileStream fp = new FileStream(strPatch, FileMode.Open, FileAccess.Read);
+                FileStream fp = new FileStream(strPath, FileMode.Open, FileAccess.Read);
                 StreamReader sr = new StreamReader(fp, Encoding.UTF8);
                 for (string s = sr.ReadLine(); s != null; s = sr.ReadLine())
                 {
@@ -555,12 +553,12 @@ namespace POSConfig
             }
         }
 
-        public static bool TestFile(string strPatch)   //检测是不是用户使用错误
+        public static bool TestFile(string strPath)   //检测是不是用户使用错误
         {
             bool b = false;
             try
             {
-                FileStream fp = new FileStream(strPatch, FileMode.Open, FileAccess.Read);
+                FileStream fp = new FileStream(strPath, FileMode.Open, FileAccess.Read);
                 StreamReader sr = new StreamReader(fp, Encoding.ASCII);
                 string s="";
                 for (int i = 0; i <30; i++)
@@ -587,21 +585,21 @@ namespace POSConfig
 
         public static void ExecSqlComm( string sqlcomm)
         {
-            DbClass dbSapi = new DbClass(ServerName, UserName, UserPass, DBname, ServerCode);
+            DbClass dbc = new DbClass(ServerName, UserName, UserPass, DBname, ServerCode);
 
             try
             {
                 if (sqlcomm.Length > 0)
                 {
-                    dbSapi.UpdateDB(dbSapi.Mysqlconn, sqlcomm, null);
+                    dbc.UpdateDB(dbc.Mysqlconn, sqlcomm, null);
                 }
             }
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message);
             }
-            dbSapi.Mysqlconn.Close();
-            dbSapi = null;
+            dbc.Mysqlconn.Close();
+            dbc = null;
 
         }
 
@@ -712,20 +710,20 @@ namespace POSConfig
         public static void RegFD()
         {
 
-            String fptemp;
+            String exeDir;
             int reln = System.Windows.Forms.Application.ExecutablePath.LastIndexOf("\\");
-            fptemp = System.Windows.Forms.Application.ExecutablePath.Substring(0, reln);
+            exeDir = System.Windows.Forms.Application.ExecutablePath.Substring(0, reln);
 
-            string sxx = "vxncom.dll";
-            Execute("copy " + fptemp + "\\" + sxx + " c:\\windows\\" + sxx   +" /Y", 1);
-            sxx = "libeay32.dll";
-            Execute("copy " + fptemp + "\\" + sxx + " c:\\windows\\" + sxx + " /Y", 1);
-            sxx = "ssleay32.dll";
-            Execute("copy " + fptemp + "\\" + sxx + " c:\\windows\\" + sxx + " /Y", 1);
-            sxx = "msvcp60.dll";
-            Execute("copy " + fptemp + "\\" + sxx + " c:\\windows\\" + sxx + " /Y", 1);
-            sxx = "msvcrt.dll";
-            Execute("copy " + fptemp + "\\" + sxx + " c:\\windows\\" + sxx + " /Y", 1);
+            string dll = "vxncom.dll";
+            Execute("copy " + exeDir + "\\" + dll + " c:\\windows\\" + dll   +" /Y", 1);
+            dll = "libeay32.dll";
+            Execute("copy " + exeDir + "\\" + dll + " c:\\windows\\" + dll + " /Y", 1);
+            dll = "ssleay32.dll";
+            Execute("copy " + exeDir + "\\" + dll + " c:\\windows\\" + dll + " /Y", 1);
+            dll = "msvcp60.dll";
+            Execute("copy " + exeDir + "\\" + dll + " c:\\windows\\" + dll + " /Y", 1);
+            dll = "msvcrt.dll";
+            Execute("copy " + exeDir + "\\" + dll + " c:\\windows\\" + dll + " /Y", 1);
 
             Execute("c:\\windows\\system32\\regsvr32 c:\\windows\\vxncom.dll", 1);
         }
@@ -847,44 +845,44 @@ namespace POSConfig
             if (DTconfig.Rows.Count == 0) loadConfig();
             DataTable Dt = new DataTable();
 
-            DbClass dbSapi = new DbClass(ServerName, "jalnoto", UserPass, DBname, ServerCode);
+            DbClass dbc = new DbClass(ServerName, "jalnoto", UserPass, DBname, ServerCode);
             string strSql1;
                 strSql1 = "select * from " + tbName;
-            dbSapi.TableFill(dbSapi.Mysqlconn, strSql1, ref Dt);
-            dbSapi.Mysqlconn.Close();
-            dbSapi.Mysqlconn.Dispose();
-            dbSapi = null;
+            dbc.TableFill(dbc.Mysqlconn, strSql1, ref Dt);
+            dbc.Mysqlconn.Close();
+            dbc.Mysqlconn.Dispose();
+            dbc = null;
             SqliteSaveDb(tbName, Dt);
         }
 
         public static void SqliteSaveDb(string Tbname, DataTable Dt)
         {
-            DbClass dbSapi = new DbClass(DBLite);
+            DbClass dbc = new DbClass(DBLite);
 
             //clear origin data from sqlite
             string strsqlDesc = "delete  from  " + Tbname;
-            dbSapi.UpdateDB(dbSapi.Sqliteconn, strsqlDesc, null);
+            dbc.UpdateDB(dbc.Sqliteconn, strsqlDesc, null);
             strsqlDesc = "select * from  " + Tbname;
-            dbSapi.dbfill(dbSapi.Sqliteconn, strsqlDesc, Dt);
+            dbc.dbfill(dbc.Sqliteconn, strsqlDesc, Dt);
 
-            dbSapi.Sqliteconn.Close();
-            dbSapi.Sqliteconn.Dispose();
-            dbSapi = null;
+            dbc.Sqliteconn.Close();
+            dbc.Sqliteconn.Dispose();
+            dbc = null;
         }
 
         public static void SaveConfig(string keyname, string keyvalue)
         {
-            DbClass dbSapi = new DbClass(DBConfig);
+            DbClass dbc = new DbClass(DBConfig);
 
             string strsqlDesc = "update config set configvalue ='"+(keyvalue ?? "").Replace("'", "''")+"'    where  configkey='"+(keyname ?? "").Replace("'", "''")+"'";
             try
             {
-            dbSapi.UpdateDB(dbSapi.Sqliteconn, strsqlDesc, null);
+            dbc.UpdateDB(dbc.Sqliteconn, strsqlDesc, null);
             }
             catch{}
-            dbSapi.Sqliteconn.Close();
-            dbSapi.Sqliteconn.Dispose();
-            dbSapi = null;
+            dbc.Sqliteconn.Close();
+            dbc.Sqliteconn.Dispose();
+            dbc = null;
             loadConfig();
         }
 
@@ -920,7 +918,7 @@ namespace POSConfig
                 return empty;
             }
             string[] sNums=comString.Split(seperator.ToCharArray());
-            int[] nums = new int[sNums.Length-1+1];
+            int[] nums = new int[sNums.Length];
             for (int a = 0; a <= sNums.Length - 1; a++)
             {
                 nums[a] = int.Parse(sNums[a]);
@@ -949,15 +947,15 @@ namespace POSConfig
 
         public static void loadspMethodTB()
         {
-            DbClass dbSapi = new DbClass(DBConfig);
+            DbClass dbc = new DbClass(DBConfig);
 
             string strsql = "select * from SpecialMethod order by seq";
             spMethodTB.TableName = "SpecialMethod";
-            dbSapi.TableFill(dbSapi.Sqliteconn, strsql, ref  spMethodTB);
+            dbc.TableFill(dbc.Sqliteconn, strsql, ref  spMethodTB);
             //释放
-            dbSapi.Sqliteconn.Close();
-            dbSapi.Sqliteconn.Dispose();
-            dbSapi = null;
+            dbc.Sqliteconn.Close();
+            dbc.Sqliteconn.Dispose();
+            dbc = null;
             for (int i = 0; i < spMethodTB.Rows.Count; i++)
             {
                 specialMethodCN[i] = spMethodTB.Rows[i]["cnname"].ToString();
@@ -967,16 +965,16 @@ namespace POSConfig
 
         public static void loadOrderTypeTB()
         {
-            DbClass dbSapi = new DbClass(DBConfig);
+            DbClass dbc = new DbClass(DBConfig);
 
             string strsql = "select * from ordertype order by id";
             OrderTypeTB.TableName = "OrderType";
-            dbSapi.TableFill(dbSapi.Sqliteconn, strsql, ref  OrderTypeTB);
+            dbc.TableFill(dbc.Sqliteconn, strsql, ref  OrderTypeTB);
             OrderTypeTB.PrimaryKey = new DataColumn[] { OrderTypeTB.Columns["id"] };
             //释放
-            dbSapi.Sqliteconn.Close();
-            dbSapi.Sqliteconn.Dispose();
-            dbSapi = null;
+            dbc.Sqliteconn.Close();
+            dbc.Sqliteconn.Dispose();
+            dbc = null;
             for (int i = 0; i < OrderTypeTB.Rows.Count; i++)
             {
                 OrdertypesCn[i] = OrderTypeTB.Rows[i]["cnname"].ToString();

@@ -140,7 +140,7 @@ namespace POSConfig
 
         private MenuStrip menuStrip1;
 
-        private ToolStripMenuItem ToolStripMenuItem;
+        private ToolStripMenuItem menuTurnConfig;
 
         private ToolStripMenuItem menuGetHostData;
 

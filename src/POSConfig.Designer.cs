@@ -72,7 +72,7 @@ namespace POSConfig
             this.btPrinter = new System.Windows.Forms.Button();
             this.button3 = new System.Windows.Forms.Button();
             this.menuStrip1 = new System.Windows.Forms.MenuStrip();
-            this.ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.menuTurnConfig = new System.Windows.Forms.ToolStripMenuItem();
             this.menuGetHostData = new System.Windows.Forms.ToolStripMenuItem();
             this.MenuCredit = new System.Windows.Forms.ToolStripMenuItem();
             this.resSetTodaysID = new System.Windows.Forms.ToolStripMenuItem();
@@ -1025,7 +1025,7 @@ namespace POSConfig
             // menuStrip1
             // 
             this.menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.ToolStripMenuItem,
+            this.menuTurnConfig,
             this.menuGetHostData,
             this.MenuCredit,
             this.resSetTodaysID,
@@ -1039,12 +1039,12 @@ namespace POSConfig
             this.menuStrip1.TabIndex = 212;
             this.menuStrip1.Text = "menuStrip1";
             // 
-            // ToolStripMenuItem
+            // menuTurnConfig
             // 
-            this.ToolStripMenuItem.Name = "ToolStripMenuItem";
-            this.ToolStripMenuItem.Size = new System.Drawing.Size(65, 20);
-            this.ToolStripMenuItem.Text = "转换工具";
-            this.ToolStripMenuItem.Click += new System.EventHandler(this.ToolStripMenuItem_Click);
+            this.menuTurnConfig.Name = "menuTurnConfig";
+            this.menuTurnConfig.Size = new System.Drawing.Size(65, 20);
+            this.menuTurnConfig.Text = "转换工具";
+            this.menuTurnConfig.Click += new System.EventHandler(this.menuTurnConfig_Click);
             // 
             // menuGetHostData
             // 

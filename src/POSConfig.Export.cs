@@ -12,17 +12,17 @@ namespace POSConfig
     {
         
 
-        private int ImportFile(string strPatch, int recNum, StreamWriter mywriter)
+        private int ImportFile(string strPath, int recNum, StreamWriter mywriter)
         {
             String name = "";
             String street = "";
-            String cityid = "";
+            String city = "";
             String state = "";
             String phone1 = "";
             String zip = "";
             try
             {
-                FileStream files = new FileStream(strPatch, FileMode.Open, FileAccess.Read);
+                FileStream files = new FileStream(strPath, FileMode.Open, FileAccess.Read);
                 StreamReader F = new StreamReader(files, System.Text.Encoding.ASCII);
 
                 string TempStrB;
@@ -39,12 +39,12 @@ namespace POSConfig
                 {
                     TempStrAry = TempStrB.Split(",".ToCharArray());
 
-                    if (name != TempStrAry[0].Replace("\"", "").Trim() || street != TempStrAry[1].Replace("\"", "").Trim() || cityid != TempStrAry[2].Replace("\"", "").Trim() || state != TempStrAry[3].Replace("\"", "").Trim() || zip != TempStrAry[4].Replace("\"", "").Trim() || phone1 != TempStrAry[5].Replace("\"", "").Replace("-", "").Trim())
+                    if (name != TempStrAry[0].Replace("\"", "").Trim() || street != TempStrAry[1].Replace("\"", "").Trim() || city != TempStrAry[2].Replace("\"", "").Trim() || state != TempStrAry[3].Replace("\"", "").Trim() || zip != TempStrAry[4].Replace("\"", "").Trim() || phone1 != TempStrAry[5].Replace("\"", "").Replace("-", "").Trim())
                     {
                         recNum++;
                         name = TempStrAry[0].Replace("\"", "").Replace("'", " ").Replace("\"", "").Trim();
                         street = TempStrAry[1].Replace("\"", "").Replace("'", " ").Replace("\"", "").Trim();
-                        cityid = TempStrAry[2].Replace("\"", "").Replace("'", " ").Replace("\"", "").Trim();
+                        city = TempStrAry[2].Replace("\"", "").Replace("'", " ").Replace("\"", "").Trim();
                         state = TempStrAry[3].Replace("\"", "").Replace("'", " ").Replace("\"", "").Trim();
                         zip = TempStrAry[4].Replace("\"", "").Replace("'", " ").Replace("\"", "").Trim();
                         phone1 = TempStrAry[5].Replace("\"", "").Replace("-", "").Replace("'", " ").Replace("\"", "").Trim();
@@ -53,7 +53,7 @@ namespace POSConfig
                         Cust["CustomerID"] = recNum;
                         Cust["name"] = name;
                         Cust["Street"] = street;
-                        Cust["City"] = cityid;
+                        Cust["City"] = city;
                         Cust["State"] = state;
                         Cust["Phone1"] = phone1;
                         Cust["zip"] = zip;
@@ -146,10 +146,9 @@ namespace POSConfig
 
                     string myCommand = myCmd.ToString();
                     CDir = textBox3.Text.Trim()+"\\";
-                    string getdir = CNN.StartCmd(CDir, myCommand);
-                    if (CNN.CmdFailed(getdir)) throw new Exception(getdir.Trim());
+                    string result = CNN.StartCmd(CDir, myCommand);
+                    if (CNN.CmdFailed(result)) throw new Exception(result.Trim());
 
-                    FileInfo f = new FileInfo(strPath);
                     try
                     {
                         FileStream fs = new FileStream(strPath, FileMode.Open, FileAccess.Read);
@@ -212,7 +211,7 @@ namespace POSConfig
                         DataTable dt = new DataTable();
                         DataTable DtData = new DataTable();
 
-                        WriteSrart(myWriter);
+                        WriteStart(myWriter);
 
                         string TableName = "";
                         string sql = "";
@@ -387,10 +386,9 @@ namespace POSConfig
                     myCmd.AppendFormat("mysqldump --quick --host=" + CNN.ServerName + " --default-character-set=" + CNN.ServerCode + " --lock-tables --verbose --complete-insert  --force --port=3306 --opt   --user=" + CNN.UserName + " --password=" + CNN.UserPass + " " + CNN.DBname + " " + sTemp + " -r \"{0}\"", strPath);
                     string myCommand = myCmd.ToString();
                     CDir = textBox3.Text.Trim() + "\\";
-                    string getdir = CNN.StartCmd(CDir, myCommand);
-                    if (CNN.CmdFailed(getdir)) throw new Exception(getdir.Trim());
+                    string result = CNN.StartCmd(CDir, myCommand);
+                    if (CNN.CmdFailed(result)) throw new Exception(result.Trim());
 
-                    FileInfo f = new FileInfo(strPath);
 
                     try
                     {
@@ -446,10 +444,9 @@ namespace POSConfig
                         myCmd.AppendFormat("mysqldump --quick --host=" + CNN.ServerName + " --default-character-set=" + CNN.ServerCode + " --lock-tables --verbose --complete-insert --force --port=3306 --opt   --user=" + CNN.UserName + " --password=" + CNN.UserPass + " " + CNN.DBname + " " + sTemp + " -r \"{0}\"", strPath);
                         string myCommand = myCmd.ToString();
                         CDir = textBox3.Text.Trim() + "\\";
-                        string getdir = CNN.StartCmd(CDir, myCommand);
-                        if (CNN.CmdFailed(getdir)) throw new Exception(getdir.Trim());
+                        string result = CNN.StartCmd(CDir, myCommand);
+                        if (CNN.CmdFailed(result)) throw new Exception(result.Trim());
 
-                        FileInfo f = new FileInfo(strPath);
 
                         try
                         {
@@ -631,14 +628,14 @@ namespace POSConfig
             }
         }
 
-        private bool TurnTel(string strPatch)
+        private bool TurnTel(string strPath)
         {
             System.Text.StringBuilder strName = new System.Text.StringBuilder();
             strName.AppendFormat("NewCustomer{0}", DateTime.Now.ToString("yyyyMMddHHmmss"));
             string strDefName = strName.ToString();
             try {
 
-                FileStream fs = new FileStream(strPatch, FileMode.Open, FileAccess.Read);
+                FileStream fs = new FileStream(strPath, FileMode.Open, FileAccess.Read);
                 StreamReader F = new StreamReader(fs, System.Text.Encoding.UTF8);
                 string strs = F.ReadToEnd();
                 F.Close();
@@ -661,25 +658,22 @@ namespace POSConfig
             string sql = "select * from customer";
 
             Myobj.TableFill(Myobj.Mysqlconn, sql, ref DtCustInfo);
-            DataTable DtTmp = DtCustInfo.Copy();
-            DtTmp.Clear();
-
             sql = "select max(CustomerId) as maxid  from customer";
             int recNum = 0;
             Myobj.readfill(Myobj.Mysqlconn, ref recNum, sql);
 
-            string strPatch = "";
+            string strPath = "";
             FolderBrowserDialog fbd = new FolderBrowserDialog();
             fbd.ShowNewFolderButton = false;
             
             if (fbd.ShowDialog() == DialogResult.OK)
             {
-                strPatch = fbd.SelectedPath;
+                strPath = fbd.SelectedPath;
 
                 string[] files =null;
-                if (strPatch != "")
+                if (strPath != "")
                 {
-                    files = Directory.GetFiles(strPatch);
+                    files = Directory.GetFiles(strPath);
                 }
                 
                 if (files.Length >0)
@@ -697,11 +691,11 @@ namespace POSConfig
             Myobj = null;
         }
 
-        private int fillCustDt(int recNum, string strPatch)
+        private int fillCustDt(int recNum, string strPath)
         {
             String name = "";
             String street = "";
-            String cityid = "";
+            String city = "";
             String state = "";
             String phone1 = "";
             String zip = "";
@@ -710,7 +704,7 @@ namespace POSConfig
             DtTmp.Clear();
             try
             {
-                FileStream files = new FileStream(strPatch, FileMode.Open, FileAccess.Read);
+                FileStream files = new FileStream(strPath, FileMode.Open, FileAccess.Read);
                 StreamReader F = new StreamReader(files, System.Text.Encoding.ASCII);
 
                 string TempStrB;
@@ -727,12 +721,12 @@ namespace POSConfig
                 {
                     TempStrAry = TempStrB.Split(",".ToCharArray());
 
-                    if (name != TempStrAry[0].Replace("\"", "").Trim() || street != TempStrAry[1].Replace("\"", "").Trim() || cityid != TempStrAry[2].Replace("\"", "").Trim() || state != TempStrAry[3].Replace("\"", "").Trim() || zip != TempStrAry[4].Replace("\"", "").Trim() || phone1 != TempStrAry[5].Replace("\"", "").Replace("-", "").Trim())
+                    if (name != TempStrAry[0].Replace("\"", "").Trim() || street != TempStrAry[1].Replace("\"", "").Trim() || city != TempStrAry[2].Replace("\"", "").Trim() || state != TempStrAry[3].Replace("\"", "").Trim() || zip != TempStrAry[4].Replace("\"", "").Trim() || phone1 != TempStrAry[5].Replace("\"", "").Replace("-", "").Trim())
                     {
                         recNum++;
                         name = TempStrAry[0].Replace("\"", "").Replace("'", " ").Replace("\"", "").Trim();
                         street = TempStrAry[1].Replace("\"", "").Replace("'", " ").Replace("\"", "").Trim();
-                        cityid = TempStrAry[2].Replace("\"", "").Replace("'", " ").Replace("\"", "").Trim();
+                        city = TempStrAry[2].Replace("\"", "").Replace("'", " ").Replace("\"", "").Trim();
                         state = TempStrAry[3].Replace("\"", "").Replace("'", " ").Replace("\"", "").Trim();
                         zip = TempStrAry[4].Replace("\"", "").Replace("'", " ").Replace("\"", "").Trim();
                         phone1 = TempStrAry[5].Replace("\"", "").Replace("-", "").Replace("'", " ").Replace("\"", "").Trim();
@@ -741,7 +735,7 @@ namespace POSConfig
                         Cust["CustomerID"] = recNum;
                         Cust["name"] = name;
                         Cust["Street"] = street;
-                        Cust["City"] = cityid;
+                        Cust["City"] = city;
                         Cust["State"] = state;
                         Cust["Phone1"] = phone1;
                         Cust["zip"] = zip;
@@ -758,7 +752,7 @@ namespace POSConfig
             }
             catch
             {
-                MessageBox.Show("不能读取指定文件:" + strPatch);
+                MessageBox.Show("不能读取指定文件:" + strPath);
             }
             return recNum;
         }

@@ -833,9 +833,9 @@ namespace POSConfig
 
         private void TmpFixTool_Click(object sender, System.EventArgs e)
         {
-            frmFixTools frmmap = new frmFixTools();
-            frmmap.ShowDialog();
-            frmmap.Dispose();
+            frmFixTools tmpFrm = new frmFixTools();
+            tmpFrm.ShowDialog();
+            tmpFrm.Dispose();
         }
 
         public static string PostUrl(string url, string postData)
@@ -867,7 +867,7 @@ namespace POSConfig
 
             for (int i = 0; i < table.Columns.Count; i++)
             {
-                jsonString += "\"" + i.ToString() +"\":\"" + table.Columns[i].ColumnName.ToString() + "\"";
+                jsonString += "\"" + i.ToString() +"\":\"" + table.Columns[i].ColumnName + "\"";
                 if (i < table.Columns.Count - 1) jsonString += ",";
             }
             jsonString += "}";
@@ -886,7 +886,7 @@ namespace POSConfig
                     {                       
                         string dval = table.Rows[i][j].ToString().Replace("\\", "/").Replace("\r", "").Replace("\n","");
 
-                        string fieldName = table.Columns[j].ColumnName.ToString();
+                        string fieldName = table.Columns[j].ColumnName;
                         if (fieldName == "EnDishName" || fieldName == "enContent" || fieldName == "CnDishName")
                         {
                             int mindex = dval.IndexOf(":");

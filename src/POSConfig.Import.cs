@@ -278,7 +278,7 @@ namespace POSConfig
             }
         }
 
-        private Boolean TurnMenu(string strPatch)
+        private Boolean TurnMenu(string strPath)
         {
             StringBuilder sbNewFileName = new StringBuilder();
             sbNewFileName.AppendFormat("NewMenu{0}", System.DateTime.Now.ToString("yyyyMMddHHmmss"));
@@ -289,7 +289,7 @@ namespace POSConfig
 
             try
             {
-                fs = new FileStream(strPatch, FileMode.Open, FileAccess.Read);
+                fs = new FileStream(strPath, FileMode.Open, FileAccess.Read);
                 objReader = new StreamReader(fs, System.Text.Encoding.UTF8);
 
                 //处理转换数据
@@ -435,14 +435,12 @@ namespace POSConfig
                     label2.Text = "正在生成数据...";
                     this.Refresh();
 
-                    int dirPos = 0;
-                    String tmpApth = "";
+                    String exeDrive = "";
                     string filename = "";
-                    dirPos = System.Windows.Forms.Application.ExecutablePath.LastIndexOf("\\");
-                    tmpApth = System.Windows.Forms.Application.ExecutablePath.Substring(0, 2);
+                    exeDrive = System.Windows.Forms.Application.ExecutablePath.Substring(0, 2);
 
                     filename = System.DateTime.Now.ToString("yyyyMMddHHmmss");
-                    FileInfo sFileInfo = new FileInfo(tmpApth + "\\" + filename + ".tmp");
+                    FileInfo sFileInfo = new FileInfo(exeDrive + "\\" + filename + ".tmp");
                     FileStream sFileStream;
                     if (!sFileInfo.Exists)
                         sFileStream = new FileStream(sFileInfo.ToString(), FileMode.Create);
@@ -450,7 +448,7 @@ namespace POSConfig
                         sFileStream = new FileStream(sFileInfo.ToString(), FileMode.Truncate);
 
                     StreamWriter myWriter = new StreamWriter(sFileStream,System.Text.Encoding.ASCII);
-                    WriteSrart(myWriter);                    
+                    WriteStart(myWriter);                    
                     myWriter.WriteLine("--");
                     myWriter.WriteLine("-- Table structure for table `customer`");
                     myWriter.WriteLine("--");
@@ -504,8 +502,8 @@ namespace POSConfig
 
                     if (MessageBox.Show("导入电话地址数据，将会清除现数据库中的电话地址表的数据，是否继续？", "", MessageBoxButtons.OKCancel) == DialogResult.Cancel)
                     {
-                        if (File.Exists(tmpApth + "\\" + filename + ".tmp"))
-                            File.Delete(tmpApth + "\\" + filename + ".tmp");
+                        if (File.Exists(exeDrive + "\\" + filename + ".tmp"))
+                            File.Delete(exeDrive + "\\" + filename + ".tmp");
                         return;
                     }
 
@@ -522,13 +520,13 @@ namespace POSConfig
                         StringBuilder sbCmd = new StringBuilder();
 
                         sbCmd.AppendFormat("mysql --host=" + CNN.ServerName + " --default-character-set=utf8 --port=3306 --user=" + CNN.UserName + " --password=" + CNN.UserPass + " " + CNN.DBname + "<\"{0}\"",
-                           tmpApth + "\\" + filename + ".tmp");
+                           exeDrive + "\\" + filename + ".tmp");
                         string strCmd = sbCmd.ToString();
                         string sPath = textBox3.Text.Trim() + "\\";
                         CNN.StartCmd(sPath, strCmd);
                     }
-                    if (File.Exists(tmpApth + "\\" + filename + ".tmp"))
-                        File.Delete(tmpApth + "\\" + filename + ".tmp");
+                    if (File.Exists(exeDrive + "\\" + filename + ".tmp"))
+                        File.Delete(exeDrive + "\\" + filename + ".tmp");
 
                 }
                 label2.Visible = false;
@@ -541,7 +539,7 @@ namespace POSConfig
         }
 
          
-        private void WriteSrart(StreamWriter mywriter)
+        private void WriteStart(StreamWriter mywriter)
         {
             mywriter.WriteLine("-- MySQL dump 10.13  Distrib 5.5.17, for Win32 (x86)");
             mywriter.WriteLine("--");

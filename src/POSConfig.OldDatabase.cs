@@ -43,14 +43,14 @@ namespace POSConfig
                 if (result == DialogResult.OK)
                 {
                     //执行还原
-                    string directory;
-                    directory = dlg.FileName;
-                    if (CNN.TestFile(directory))
+                    string backupFile;
+                    backupFile = dlg.FileName;
+                    if (CNN.TestFile(backupFile))
                     {
                         MessageBox.Show("所选择的文件不是属于数据库 Jalnoto 的备份资料！");
                         return;
                     }
-                    cmdstr.AppendFormat(@"mysql --host=" + CNN.ServerName + " --default-character-set=utf8 --port=3306 --user=" + CNN.UserName + " --password=" + CNN.UserPass + " jalnoto<\"{0}\"", directory);
+                    cmdstr.AppendFormat(@"mysql --host=" + CNN.ServerName + " --default-character-set=utf8 --port=3306 --user=" + CNN.UserName + " --password=" + CNN.UserPass + " jalnoto<\"{0}\"", backupFile);
                     //执行Mysql.exe的还原语句
 
                     string mysqlcmd = cmdstr.ToString();
@@ -109,9 +109,9 @@ namespace POSConfig
 
             //备份新库v2.1
 
-            string directory2_1 = Backup2_1();
+            string backupFile2_1 = Backup2_1();
             //还原新库
-            if (directory2_1.Length > 0)
+            if (backupFile2_1.Length > 0)
             {
                 sqlstr = "DROP DATABASE  IF EXISTS jalnotodb; ";
                 dbc = new DbClass(CNN.ServerName, "root", CNN.UserPass, "information_schema", CNN.ServerCode);
@@ -128,7 +128,7 @@ namespace POSConfig
                 dbc = null;
 
 
-                Restore3_1(directory2_1);
+                Restore3_1(backupFile2_1);
             }
 
             label2.Visible = false;
@@ -138,7 +138,7 @@ namespace POSConfig
 
         }
 
-        private bool TurnDBname (string strPatch)
+        private bool TurnDBname (string strPath)
         {
 
             StringBuilder strFilename = new StringBuilder();
@@ -150,7 +150,7 @@ namespace POSConfig
             string chs;
             try
             {
-                Fs = new FileStream(strPatch, FileMode.Open, System.IO.FileAccess.Read);
+                Fs = new FileStream(strPath, FileMode.Open, System.IO.FileAccess.Read);
 
 
                 Sr = new StreamReader(Fs, System.Text.Encoding.UTF8);
@@ -159,9 +159,9 @@ namespace POSConfig
                 Sr.Close();
                 Fs.Close();
                 CNN.WriteFile2(fname, chs.Replace("jalnoto", "jalnotodb").Replace("Jalnoto", "jalnotodb"), "sql");
-                if (File.Exists(strPatch))
+                if (File.Exists(strPath))
                 {
-                    File.Delete(strPatch);
+                    File.Delete(strPath);
                 }
                 MessageBox.Show("数据库备份文件转换完成，新文件:" + fname);
                 return true;
@@ -185,9 +185,9 @@ namespace POSConfig
                 StringBuilder sb = new StringBuilder();
                 sb.AppendFormat("jalnoto21{0}", DateTime.Now.ToString("yyyyMMddHHmmss"));//jalnotoyyyyMMddHHmmss ,jalnotodate
                 int cmdstrpos = Application.ExecutablePath.LastIndexOf(Path.DirectorySeparatorChar);
-                string strExecPatch = Application.ExecutablePath.Substring(0, cmdstrpos);
-                string directory2_1 = strExecPatch + Path.DirectorySeparatorChar + sb + ".sql";
-                cmdstr.AppendFormat(@"mysqldump --quick --host=" + CNN.ServerName + " --default-character-set=utf8 --lock-tables --verbose --opt --complete-insert --force --port=3306 --user=" + CNN.UserName + " --password=" + CNN.UserPass + "  jalnoto -r \"{0}\"", directory2_1);
+                string strExecPath = Application.ExecutablePath.Substring(0, cmdstrpos);
+                string backupFile2_1 = strExecPath + Path.DirectorySeparatorChar + sb + ".sql";
+                cmdstr.AppendFormat(@"mysqldump --quick --host=" + CNN.ServerName + " --default-character-set=utf8 --lock-tables --verbose --opt --complete-insert --force --port=3306 --user=" + CNN.UserName + " --password=" + CNN.UserPass + "  jalnoto -r \"{0}\"", backupFile2_1);
                 //执行Mysql.exe的语句
                 string mysqlcmd = cmdstr.ToString();
 
@@ -196,7 +196,7 @@ namespace POSConfig
                 executingdir = textBox3.Text.Trim() + @"\";
                 string result = CNN.StartCmd(executingdir, mysqlcmd);
                 if (CNN.CmdFailed(result)) throw new Exception(result.Trim());
-                rValue = directory2_1;
+                rValue = backupFile2_1;
             }
             catch (Exception ex)
             {
@@ -209,7 +209,7 @@ namespace POSConfig
         }
 
         //恢复v2.1数据库
-        void Restore3_1(string directory)
+        void Restore3_1(string backupFile)
         {
             string executingdir = "";
             try
@@ -218,7 +218,7 @@ namespace POSConfig
 
                 StringBuilder cmdstr = new StringBuilder();
                 cmdstr.AppendFormat(@"mysql --host=" + CNN.ServerName + " --default-character-set=utf8 --port=3306 --user="
-                    + CNN.UserName + " --password=" + CNN.UserPass + " " + CNN.DBname + "<\"{0}\"", directory);
+                    + CNN.UserName + " --password=" + CNN.UserPass + " " + CNN.DBname + "<\"{0}\"", backupFile);
                 //执行Mysql.exe的还原语句
                 string mysqlcmd = cmdstr.ToString();
 
@@ -243,7 +243,6 @@ namespace POSConfig
 
         private void FixCustomer(DbClass Mydbc)
         {
-            DataTable dta = new DataTable();
             string sqlstr = "";
             ArrayList columnlist = new ArrayList();
             bool fd = false;

@@ -266,37 +266,37 @@ namespace POSConfig
             dgview.AutoGenerateColumns = false;
 
             dgview.Columns.Clear();
-            DataGridViewTextBoxColumn ColNumber = new DataGridViewTextBoxColumn();
-            ColNumber.DataPropertyName = "id";
-            ColNumber.HeaderText = "ID";
-            ColNumber.Width = 30;
-            ColNumber.ReadOnly = true;
-            dgview.Columns.Add(ColNumber);
+            DataGridViewTextBoxColumn id = new DataGridViewTextBoxColumn();
+            id.DataPropertyName = "id";
+            id.HeaderText = "ID";
+            id.Width = 30;
+            id.ReadOnly = true;
+            dgview.Columns.Add(id);
 
-            DataGridViewTextBoxColumn Column2 = new DataGridViewTextBoxColumn();
-            Column2.DataPropertyName = "description";
-            Column2.HeaderText = "Description";
-            Column2.Width = 350;
-            dgview.Columns.Add(Column2);
+            DataGridViewTextBoxColumn description = new DataGridViewTextBoxColumn();
+            description.DataPropertyName = "description";
+            description.HeaderText = "Description";
+            description.Width = 350;
+            dgview.Columns.Add(description);
 
-            DataGridViewTextBoxColumn Column3 = new DataGridViewTextBoxColumn();
-            Column3.Name = "value";
-            Column3.DataPropertyName = "configvalue";
-            Column3.HeaderText = "Value";
-            Column3.Width = 150;
-            dgview.Columns.Add(Column3);
+            DataGridViewTextBoxColumn configvalue = new DataGridViewTextBoxColumn();
+            configvalue.Name = "value";
+            configvalue.DataPropertyName = "configvalue";
+            configvalue.HeaderText = "Value";
+            configvalue.Width = 150;
+            dgview.Columns.Add(configvalue);
 
-            DataGridViewTextBoxColumn Column4 = new DataGridViewTextBoxColumn();
-            Column4.DataPropertyName = "configkey";
-            Column4.HeaderText = "key";
-            Column4.Width = 150;
-            dgview.Columns.Add(Column4);
+            DataGridViewTextBoxColumn configkey = new DataGridViewTextBoxColumn();
+            configkey.DataPropertyName = "configkey";
+            configkey.HeaderText = "key";
+            configkey.Width = 150;
+            dgview.Columns.Add(configkey);
 
-            DataGridViewTextBoxColumn Column5 = new DataGridViewTextBoxColumn();
-            Column5.DataPropertyName = "configtype";
-            Column5.HeaderText = "Catagory";
-            Column5.Width = 100;
-            dgview.Columns.Add(Column5);
+            DataGridViewTextBoxColumn category = new DataGridViewTextBoxColumn();
+            category.DataPropertyName = "configtype";
+            category.HeaderText = "Catagory";
+            category.Width = 100;
+            dgview.Columns.Add(category);
 
 
             for (int j = 0; j < myDataView.Count; j++)
@@ -360,7 +360,7 @@ namespace POSConfig
             }
         }
 
-        private void ToolStripMenuItem_Click(object sender, EventArgs e)
+        private void menuTurnConfig_Click(object sender, EventArgs e)
         {
             TurnConfig tmpFrm = new TurnConfig();
             tmpFrm.ShowDialog();
@@ -371,10 +371,10 @@ namespace POSConfig
         private void menuGetHostData_Click(object sender, EventArgs e)
         {
             label4.Visible = true;
-            getHostDate();
+            getHostData();
             label4.Visible = false;
         }
-        private void getHostDate()
+        private void getHostData()
         {
 
             label4.Text = "Table:MenuCatagory,Get Date from Host:" + CNN.ServerName ;

@@ -235,24 +235,24 @@ namespace POSConfig
             id.ReadOnly = true;
             dgview.Columns.Add(id);
 
-            DataGridViewTextBoxColumn somityName = new DataGridViewTextBoxColumn();
-            somityName.DataPropertyName = "description";
-            somityName.HeaderText = "Description";
-            somityName.Width = 350;
-            dgview.Columns.Add(somityName);
+            DataGridViewTextBoxColumn description = new DataGridViewTextBoxColumn();
+            description.DataPropertyName = "description";
+            description.HeaderText = "Description";
+            description.Width = 350;
+            dgview.Columns.Add(description);
 
-            DataGridViewTextBoxColumn telephone = new DataGridViewTextBoxColumn();
-            telephone.Name = "value";
-            telephone.DataPropertyName = "configvalue";
-            telephone.HeaderText = "Value";
-            telephone.Width = 150;
-            dgview.Columns.Add(telephone);
+            DataGridViewTextBoxColumn configvalue = new DataGridViewTextBoxColumn();
+            configvalue.Name = "value";
+            configvalue.DataPropertyName = "configvalue";
+            configvalue.HeaderText = "Value";
+            configvalue.Width = 150;
+            dgview.Columns.Add(configvalue);
 
-            DataGridViewTextBoxColumn dbwarehouse = new DataGridViewTextBoxColumn();
-            dbwarehouse.DataPropertyName = "configkey";
-            dbwarehouse.HeaderText = "key";
-            dbwarehouse.Width = 150;
-            dgview.Columns.Add(dbwarehouse);
+            DataGridViewTextBoxColumn configkey = new DataGridViewTextBoxColumn();
+            configkey.DataPropertyName = "configkey";
+            configkey.HeaderText = "key";
+            configkey.Width = 150;
+            dgview.Columns.Add(configkey);
 
             for (int i = 0; i < MDV.Count; i++)
             {
@@ -428,22 +428,19 @@ namespace POSConfig
                 return;
 
             }
-            string sqlitefileName = "orders|ordershistory|orderdetails|orderdetailshistory|orderntable|specialdetails|specialdetailshistory|"
+            string strTables = "orders|ordershistory|orderdetails|orderdetailshistory|orderntable|specialdetails|specialdetailshistory|"
                                 + "invoice|invoicehistory|suborders|subordershistory|cashierloginfo|cashieropeninfo|"
                                 + "credittransinfomps|credittransinfompshistory|tempinvoice|temporders|tempspecialdetails|"
                                 + "temporderntable|temporderdetails|phoneinfo|splitinfor";
-            string[] fileName = sqlitefileName.Split('|');
+            string[] tables = strTables.Split('|');
             btInit.Enabled = false;
             this.Refresh();
             string sqlcomm = string.Empty;
-            string currTable = string.Empty;
 
             DbClass MDdb = new DbClass(CNN.ServerName, CNN.UserName, CNN.UserPass, CNN.DBname, CNN.ServerCode);
-            foreach (string currFN in fileName)
+            foreach (string table in tables)
             {
-                currTable = currFN;
-
-                sqlcomm = "truncate table " + currTable + " ;";
+                sqlcomm = "truncate table " + table + " ;";
                 MDdb.UpdateDB(MDdb.Mysqlconn, sqlcomm, null);
 
             }
@@ -885,7 +882,7 @@ namespace POSConfig
 
         private void textBox2_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue == 13) button6_Click(sender, e);
+            if (e.KeyCode == Keys.Enter) button6_Click(sender, e);
         }
 
         private void btDisChange_Click(object sender, EventArgs e)

@@ -17,7 +17,7 @@ namespace POSConfig
         public string result_txt = "";
         public int TenderType;
         public int TransType;
-        WaitForm waitform_sample1 = new WaitForm();
+        WaitForm waitForm = new WaitForm();
         public PosLink pg = new PosLink();
         private ProcessTransResult result = new ProcessTransResult();
 
@@ -245,11 +245,11 @@ namespace POSConfig
                 Control.CheckForIllegalCrossThreadCalls = false;
                 iThreadRunFlag = 1;
                 
-                if (waitform_sample1.IsDisposed == false)
+                if (waitForm.IsDisposed == false)
                 {
-                    if (waitform_sample1.Visible == false)
+                    if (waitForm.Visible == false)
                     {
-                        waitform_sample1.ShowDialog();
+                        waitForm.ShowDialog();
                     }
 
                 }
@@ -283,7 +283,7 @@ namespace POSConfig
             Thread.Sleep(100);
             try
             {
-                waitform_sample1.Invoke(new MethodInvoker(waitform_sample1.Hide));
+                waitForm.Invoke(new MethodInvoker(waitForm.Hide));
             }
             catch
             { }

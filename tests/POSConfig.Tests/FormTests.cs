@@ -79,7 +79,7 @@ namespace POSConfig.Tests
             Harness.Run(() =>
             {
                 POSConfig form = Harness.Start();
-                Harness.Answer(() => Harness.Field<ToolStripMenuItem>(form, "ToolStripMenuItem").PerformClick(), f =>
+                Harness.Answer(() => Harness.Field<ToolStripMenuItem>(form, "menuTurnConfig").PerformClick(), f =>
                 {
                     Harness.Answer(() => Harness.Click(f, "btTurn"));
                     Harness.Click(f, "btClose");
