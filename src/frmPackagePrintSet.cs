@@ -336,14 +336,14 @@ namespace POSConfig
 			chPaidedTag.Checked = CNN.GetBoolean(getValue("ShowPaidInPackager"));
 			chTodaysID.Checked = CNN.GetBoolean(getValue("TodaysIDinPackage"));
 			chDcharge.Checked = CNN.GetBoolean(getValue("DeliveryCostPrint"));
-			chDcharge.Enabled = (OrderType == 0);
+			chDcharge.Enabled = (OrderType == GlobalConstants.ORDER_TYPE_DELIVERY);
 			chDeliNoDetailFee.Checked = CNN.GetBoolean(getValue("PackageNoDetailFee"));
-			chDeliNoDetailFee.Enabled = (OrderType == 0);
+			chDeliNoDetailFee.Enabled = (OrderType == GlobalConstants.ORDER_TYPE_DELIVERY);
 			chCustToGoWait.Checked = CNN.GetBoolean(getValue("PrintCustomerForTogoWait"));
 			chTelAddr.Checked = CNN.GetBoolean(getValue("PrintTelAddrInPack"));
 			chCustNote.Checked = CNN.GetBoolean(getValue("printnote"));
 			chDineInOrderNo.Checked = CNN.GetBoolean(getValue("DineInTypeOrderNo"));
-			chDineInOrderNo.Enabled = (OrderType == 1);
+			chDineInOrderNo.Enabled = (OrderType == GlobalConstants.ORDER_TYPE_DINE_IN);
 			rdKitEn.Checked = (getValue("kitchenPrintLang") == "0");
 			rdkitCn.Checked = (getValue("kitchenPrintLang") == "1");
 			rdKitEnCn.Checked = (getValue("kitchenPrintLang") == "2");
@@ -441,18 +441,18 @@ namespace POSConfig
 					{
 						content = (rdEn.Checked ? CNN.OrdertypesEn[OrderType] : (rdCn.Checked ? CNN.OrdertypesCn[OrderType] : (CNN.OrdertypesCn[OrderType] + " " + CNN.OrdertypesEn[OrderType])));
 					}
-					if (!chDineInOrderNo.Checked && OrderType == 1)
+					if (!chDineInOrderNo.Checked && OrderType == GlobalConstants.ORDER_TYPE_DINE_IN)
 					{
 						content = (rdEn.Checked ? CNN.OrdertypesEn[OrderType] : (rdCn.Checked ? CNN.OrdertypesCn[OrderType] : (CNN.OrdertypesCn[OrderType] + " " + CNN.OrdertypesEn[OrderType])));
 					}
 				}
 				if (lineName == "line1" || lineName == "DeliverAddress" || lineName == "CityZip" || lineName == "CustName" || lineName == "phone" || lineName == "printnote")
 				{
-					if (OrderType != 0)
+					if (OrderType != GlobalConstants.ORDER_TYPE_DELIVERY)
 					{
 						show = false;
 					}
-					if (chCustToGoWait.Checked && (OrderType == 2 || OrderType == 3 || OrderType == 5))
+					if (chCustToGoWait.Checked && (OrderType == GlobalConstants.ORDER_TYPE_WAIT || OrderType == GlobalConstants.ORDER_TYPE_PICKUP || OrderType == 5))
 					{
 						show = true;
 					}
@@ -471,7 +471,7 @@ namespace POSConfig
 					{
 						show = false;
 					}
-					if (OrderType != 1 && OrderType != 4)
+					if (OrderType != GlobalConstants.ORDER_TYPE_DINE_IN && OrderType != GlobalConstants.ORDER_TYPE_BUFFET)
 					{
 						show = false;
 					}
@@ -486,7 +486,7 @@ namespace POSConfig
 					{
 						show = false;
 					}
-					if (OrderType != 4)
+					if (OrderType != GlobalConstants.ORDER_TYPE_BUFFET)
 					{
 						show = false;
 					}
@@ -530,7 +530,7 @@ namespace POSConfig
 				if (lineName == "dishcn1")
 				{
 					amount = "5.95";
-					if (chDeliNoDetailFee.Checked && OrderType == 0)
+					if (chDeliNoDetailFee.Checked && OrderType == GlobalConstants.ORDER_TYPE_DELIVERY)
 					{
 						amount = "";
 					}
@@ -544,7 +544,7 @@ namespace POSConfig
 				if (lineName == "dishen1")
 				{
 					amount = "5.95";
-					if (chDeliNoDetailFee.Checked && OrderType == 0)
+					if (chDeliNoDetailFee.Checked && OrderType == GlobalConstants.ORDER_TYPE_DELIVERY)
 					{
 						amount = "";
 					}
@@ -558,7 +558,7 @@ namespace POSConfig
 				if (lineName == "dishcn2")
 				{
 					amount = "8.95";
-					if (chDeliNoDetailFee.Checked && OrderType == 0)
+					if (chDeliNoDetailFee.Checked && OrderType == GlobalConstants.ORDER_TYPE_DELIVERY)
 					{
 						amount = "";
 					}
@@ -578,7 +578,7 @@ namespace POSConfig
 				if (lineName == "dishen2")
 				{
 					amount = "8.95";
-					if (chDeliNoDetailFee.Checked && OrderType == 0)
+					if (chDeliNoDetailFee.Checked && OrderType == GlobalConstants.ORDER_TYPE_DELIVERY)
 					{
 						amount = "";
 					}
@@ -644,7 +644,7 @@ namespace POSConfig
 				if (lineName == "dCharge")
 				{
 					amount = "1.00";
-					if (OrderType != 0)
+					if (OrderType != GlobalConstants.ORDER_TYPE_DELIVERY)
 					{
 						show = false;
 					}
@@ -673,21 +673,21 @@ namespace POSConfig
 				if (lineName == "Total")
 				{
 					amount = "36.13";
-					if (OrderType != 0)
+					if (OrderType != GlobalConstants.ORDER_TYPE_DELIVERY)
 					{
 						amount = "35.13";
 					}
 				}
 				if (lineName == "message1" || lineName == "message2")
 				{
-					if (OrderType != 1)
+					if (OrderType != GlobalConstants.ORDER_TYPE_DINE_IN)
 					{
 						show = false;
 					}
 				}
 				if (lineName == "message3")
 				{
-					if (OrderType == 0)
+					if (OrderType == GlobalConstants.ORDER_TYPE_DELIVERY)
 					{
 						content = CNN.specialtext2.Trim();
 					}
@@ -824,7 +824,7 @@ namespace POSConfig
 					{
 						show = false;
 					}
-					if (OrderType != 1 && OrderType != 4)
+					if (OrderType != GlobalConstants.ORDER_TYPE_DINE_IN && OrderType != GlobalConstants.ORDER_TYPE_BUFFET)
 					{
 						show = false;
 					}
@@ -835,7 +835,7 @@ namespace POSConfig
 					{
 						show = false;
 					}
-					if (OrderType != 4)
+					if (OrderType != GlobalConstants.ORDER_TYPE_BUFFET)
 					{
 						show = false;
 					}
@@ -1098,7 +1098,7 @@ namespace POSConfig
 				}
 				if (lineName == "line1" || lineName == "DeliverAddress" || lineName == "CityZip" || lineName == "CustName" || lineName == "phone" || lineName == "printnote")
 				{
-					if (OrderType != 0)
+					if (OrderType != GlobalConstants.ORDER_TYPE_DELIVERY)
 					{
 						show = false;
 					}
@@ -1106,7 +1106,7 @@ namespace POSConfig
 					{
 						show = false;
 					}
-					if (lineName == "CustName" && (OrderType == 0 || (OrderType > 0 && chCustToGoWait.Checked)))
+					if (lineName == "CustName" && (OrderType == GlobalConstants.ORDER_TYPE_DELIVERY || (OrderType > 0 && chCustToGoWait.Checked)))
 					{
 						show = true;
 					}
@@ -1117,7 +1117,7 @@ namespace POSConfig
 					{
 						show = false;
 					}
-					if (OrderType != 1 && OrderType != 4)
+					if (OrderType != GlobalConstants.ORDER_TYPE_DINE_IN && OrderType != GlobalConstants.ORDER_TYPE_BUFFET)
 					{
 						show = false;
 					}
@@ -1132,7 +1132,7 @@ namespace POSConfig
 					{
 						show = false;
 					}
-					if (OrderType != 4)
+					if (OrderType != GlobalConstants.ORDER_TYPE_BUFFET)
 					{
 						show = false;
 					}
@@ -1148,7 +1148,7 @@ namespace POSConfig
 				if (lineName == "dishcn1")
 				{
 					amount = "5.95";
-					if (chDeliNoDetailFee.Checked && OrderType == 0)
+					if (chDeliNoDetailFee.Checked && OrderType == GlobalConstants.ORDER_TYPE_DELIVERY)
 					{
 						amount = "";
 					}
@@ -1162,7 +1162,7 @@ namespace POSConfig
 				if (lineName == "dishen1")
 				{
 					amount = "5.95";
-					if (chDeliNoDetailFee.Checked && OrderType == 0)
+					if (chDeliNoDetailFee.Checked && OrderType == GlobalConstants.ORDER_TYPE_DELIVERY)
 					{
 						amount = "";
 					}
@@ -1176,7 +1176,7 @@ namespace POSConfig
 				if (lineName == "dishcn2")
 				{
 					amount = "8.95";
-					if (chDeliNoDetailFee.Checked && OrderType == 0)
+					if (chDeliNoDetailFee.Checked && OrderType == GlobalConstants.ORDER_TYPE_DELIVERY)
 					{
 						amount = "";
 					}
@@ -1196,7 +1196,7 @@ namespace POSConfig
 				if (lineName == "dishen2")
 				{
 					amount = "8.95";
-					if (chDeliNoDetailFee.Checked && OrderType == 0)
+					if (chDeliNoDetailFee.Checked && OrderType == GlobalConstants.ORDER_TYPE_DELIVERY)
 					{
 						amount = "";
 					}
@@ -1262,7 +1262,7 @@ namespace POSConfig
 				if (lineName == "dCharge")
 				{
 					amount = "1.00";
-					if (OrderType != 0)
+					if (OrderType != GlobalConstants.ORDER_TYPE_DELIVERY)
 					{
 						show = false;
 					}
@@ -1291,14 +1291,14 @@ namespace POSConfig
 				if (lineName == "Total")
 				{
 					amount = "36.13";
-					if (OrderType != 0)
+					if (OrderType != GlobalConstants.ORDER_TYPE_DELIVERY)
 					{
 						amount = "35.13";
 					}
 				}
 				if (lineName == "message1" || lineName == "message2")
 				{
-					if (OrderType != 1)
+					if (OrderType != GlobalConstants.ORDER_TYPE_DINE_IN)
 					{
 						show = false;
 					}
@@ -1316,7 +1316,7 @@ namespace POSConfig
 				}
 				if (lineName == "message3")
 				{
-					if (OrderType == 0)
+					if (OrderType == GlobalConstants.ORDER_TYPE_DELIVERY)
 					{
 						content = CNN.specialtext2.Trim();
 					}
@@ -1331,7 +1331,7 @@ namespace POSConfig
 				}
 				if (lineName == "Change")
 				{
-					amount = ((OrderType == 0) ? "3.87" : "4.87");
+					amount = ((OrderType == GlobalConstants.ORDER_TYPE_DELIVERY) ? "3.87" : "4.87");
 				}
 				if (lineName == "Paidby")
 				{
@@ -1577,9 +1577,9 @@ namespace POSConfig
 			{
 				OrderType = orderFilter.OrderType;
 				FreshPreview();
-				chDcharge.Enabled = (OrderType == 0);
-				chDeliNoDetailFee.Enabled = (OrderType == 0);
-				chDineInOrderNo.Enabled = (OrderType == 1);
+				chDcharge.Enabled = (OrderType == GlobalConstants.ORDER_TYPE_DELIVERY);
+				chDeliNoDetailFee.Enabled = (OrderType == GlobalConstants.ORDER_TYPE_DELIVERY);
+				chDineInOrderNo.Enabled = (OrderType == GlobalConstants.ORDER_TYPE_DINE_IN);
 			}
 			orderFilter.Dispose();
 		}
