@@ -89,7 +89,7 @@ namespace POSConfig
 
         }
 
-        private void Run1()
+        private void RunPayment()
         {
             result = pg.ProcessTrans();
             result_code = result.Code.ToString();
@@ -161,7 +161,7 @@ namespace POSConfig
           
         }
 
-        private void Run2()
+        private void WatchECRStatus()
         
         {
             while (true)
@@ -232,11 +232,11 @@ namespace POSConfig
                             + "|Street=" + Street + "|Zip=" + Zip + "|AuthCode=" + AuthCode + "|ExtData=" + ExtData;
                 CNN.WriteLog(dispString);
                 this.pg.PaymentRequest = paymentRequest;
-                this.Run1();
+                this.RunPayment();
         }
 
       
-        private void run3()
+        private void ShowWaitForm()
         {
  
 
@@ -267,7 +267,7 @@ namespace POSConfig
 
           
             iThreadRunFlag = 0;
-            ThreadStart ts = new ThreadStart(run3);
+            ThreadStart ts = new ThreadStart(ShowWaitForm);
             Thread t = new Thread(ts);
             t.TrySetApartmentState(ApartmentState.STA);
             t.Start();
