@@ -20,6 +20,7 @@ namespace POSConfig
             String state = "";
             String phone1 = "";
             String zip = "";
+            int firstNum = recNum;
             try
             {
                 FileStream files = new FileStream(strPath, FileMode.Open, FileAccess.Read);
@@ -94,6 +95,8 @@ namespace POSConfig
             }
             catch
             {
+                MessageBox.Show("不能读取指定文件:" + strPath);
+                recNum = firstNum;
             }
             return recNum;
 
@@ -162,7 +165,7 @@ namespace POSConfig
                     }
                     catch
                     {
-
+                        throw;   // 备份失败: 外层 catch 显示
                     }
 
 
@@ -192,6 +195,8 @@ namespace POSConfig
                 {
                     string strPath = saveFileDialog1.FileName;
                     FileInfo f = new FileInfo(strPath + ".sql");
+                    StreamWriter myWriter = null;
+                    DbClass Myobj = null;
                     try
                     {
                         FileStream myFStream;
@@ -204,10 +209,10 @@ namespace POSConfig
                             myFStream = new FileStream(f.ToString(), FileMode.Truncate); //如果路径存在，先清空下文件
                         }
 
-                        StreamWriter myWriter = new StreamWriter(myFStream, new System.Text.UTF8Encoding(false));
+                        myWriter = new StreamWriter(myFStream, new System.Text.UTF8Encoding(false));
 
 
-                        DbClass Myobj = new DbClass(CNN.ServerName, CNN.UserName, CNN.UserPass, CNN.DBname, CNN.ServerCode);
+                        Myobj = new DbClass(CNN.ServerName, CNN.UserName, CNN.UserPass, CNN.DBname, CNN.ServerCode);
                         DataTable dt = new DataTable();
                         DataTable DtData = new DataTable();
 
@@ -357,6 +362,8 @@ namespace POSConfig
                     }
                     catch
                     {
+                        if (myWriter != null) myWriter.Close();
+                        if (Myobj != null) Myobj.Mysqlconn.Close();
                         MessageBox.Show("备份失败");
                     }
                 }
@@ -404,7 +411,7 @@ namespace POSConfig
                     }
                     catch
                     {
-
+                        throw;   // 备份失败: 外层 catch 显示
                     }
                     MessageBox.Show("数据库已成功备份到 " + strPath + " 文件中", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 }
@@ -461,7 +468,7 @@ namespace POSConfig
                         }
                         catch
                         {
-
+                            throw;   // 备份失败: 外层 catch 显示
                         }
                         MessageBox.Show("数据库已成功备份到 " + strPath + " 文件中", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     }
@@ -526,7 +533,7 @@ namespace POSConfig
                             }
                             string cname = CNN.TurnTradCH(menus[k]["CnDishName"].ToString()).Replace("\'", "").Replace("&", "");
 
-                            int m = menus[k]["EnDishName"].ToString().IndexOf(":");
+                            int m = ename.IndexOf(":");
                             if (m != -1)
                             {
                                 desc = "hot";

@@ -545,6 +545,7 @@ namespace POSConfig
                 MessageBox.Show(DropTablErr + " Not Change Any Data.");
                 return;
             }
+            Db.ErrMess = "";
   
 
             int year = DateTime.Now.Year - 3;
@@ -574,6 +575,7 @@ namespace POSConfig
             {
                 try
                 {
+                    Db.UpdateDB(Db.Mysqlconn, "START TRANSACTION", null);
                     if (CNN.boolConfig("creditcardpayment"))
                     {
 
@@ -724,6 +726,8 @@ namespace POSConfig
 
                     if (tran > 0) Db.UpdateDB(Db.Mysqlconn, sql, null);
 
+                    sql = Db.ErrMess == "" ? "COMMIT" : "ROLLBACK";
+                    Db.UpdateDB(Db.Mysqlconn, sql, null);
 
                     sql = "DROP TABLE IF EXISTS " + "tempinv";
                     Db.UpdateDB(Db.Mysqlconn, sql, null);
@@ -734,17 +738,19 @@ namespace POSConfig
                     sql = "DROP TABLE IF EXISTS " + "tempcti";
                     Db.UpdateDB(Db.Mysqlconn, sql, null);
                 }
-                catch
+                catch (Exception ex)
                 {
                     tran = 0;
-
+                    Db.UpdateDB(Db.Mysqlconn, "ROLLBACK", null);
+                    Db.ErrMess = ex.Message;
                 }
 
             }
+            string result = Db.ErrMess == "" ? "Trans Operate Finish!" : Db.ErrMess + " Not Change Any Data.";
              Db.Mysqlconn.Close();
              Db.Mysqlconn.Dispose();
             Db = null;
-            MessageBox.Show("Trans Operate Finish!");
+            MessageBox.Show(result);
 
         }
         private void todayPostHistory_Click(object sender, System.EventArgs e)

@@ -101,6 +101,7 @@ namespace POSConfig
             MydbcCommon.UpdateDB(MydbcCommon.Mysqlconn, strsql, null);
 
             allColumn = " ";
+            Columnlist.Clear();
             tablename = "invoice";
             strsql = "show columns from jalnoto." + tablename;
             MydbcJalnoto.GetStructionInfo(MydbcJalnoto.Mysqlconn, strsql, Columnlist);
@@ -125,6 +126,7 @@ namespace POSConfig
 
 
             allColumn = " ";
+            Columnlist.Clear();
             tablename = "specialdetails";
 
             strsql = "show columns from jalnoto." + tablename;
@@ -148,6 +150,7 @@ namespace POSConfig
 
 
             allColumn = " ";
+            Columnlist.Clear();
             tablename = "orders";
 
             strsql = "show columns from jalnoto." + tablename;
@@ -179,6 +182,7 @@ namespace POSConfig
 
 
             allColumn = " ";
+            Columnlist.Clear();
             tablename = "orderdetails";
             strsql = "show columns from jalnoto." + tablename;
             MydbcJalnoto.GetStructionInfo(MydbcJalnoto.Mysqlconn, strsql, Columnlist);
@@ -225,6 +229,7 @@ namespace POSConfig
                         if (tablelistCommon.IndexOf(tablename) != -1)
                         {
                             allColumn = " ";
+                            Columnlist.Clear();
                             strsql = "show columns from jalnoto." + tablename;
                             MydbcJalnoto.GetStructionInfo(MydbcJalnoto.Mysqlconn, strsql, Columnlist);
                             if (Columnlist.Count > 0)
@@ -504,6 +509,7 @@ namespace POSConfig
                     {
                         if (File.Exists(exeDrive + "\\" + filename + ".tmp"))
                             File.Delete(exeDrive + "\\" + filename + ".tmp");
+                        MyDb.Mysqlconn.Close();
                         return;
                     }
 

@@ -99,48 +99,54 @@ namespace POSConfig
             string cmd = "";
             string jsondata = "";
 
-            cmd = "select * from zipmap where charge>0";
-            my.TableFill(my.Mysqlconn, cmd, ref rtable);
-            if (rtable.Rows.Count > 0)
+            try
             {
-                label4.Text = "Update zipmap to NetOrder Now.";
-                label4.Visible = true;
-                this.Refresh();
+                cmd = "select * from zipmap where charge>0";
+                my.TableFill(my.Mysqlconn, cmd, ref rtable);
+                if (rtable.Rows.Count > 0)
+                {
+                    label4.Text = "Update zipmap to NetOrder Now.";
+                    label4.Visible = true;
+                    this.Refresh();
 
-                jsondata = "{";
-                jsondata += "\"zipmap_f\":" + DtField2Json(rtable);  jsondata += ",";
-                jsondata += "\"zipmap\":" + DataTableToJson(rtable);  
-                jsondata += "}";
+                    jsondata = "{";
+                    jsondata += "\"zipmap_f\":" + DtField2Json(rtable);  jsondata += ",";
+                    jsondata += "\"zipmap\":" + DataTableToJson(rtable);  
+                    jsondata += "}";
 
-                strurl = CNN.NetOrderLink + "/netorder/manage/set_menu.php?db=" + CNN.config("NetOrderDb").Trim() + "&tb=zipmap";            
-                rstring = PostUrl(strurl, jsondata);
-                label4.Text = "Update " + rstring + " to NetOrder OK.";
-                label4.Visible = true;
+                    strurl = CNN.NetOrderLink + "/netorder/manage/set_menu.php?db=" + CNN.config("NetOrderDb").Trim() + "&tb=zipmap";            
+                    rstring = PostUrl(strurl, jsondata);
+                    label4.Text = "Update " + rstring + " to NetOrder OK.";
+                    label4.Visible = true;
+                }
+
+                // Send employee
+                cmd = "select * from employee   where isnull(EndDate)";
+                my.TableFill(my.Mysqlconn, cmd, ref rtable);
+                if (rtable.Rows.Count > 0)
+                {
+                    label4.Text = "Update employee to NetOrder Now.";
+                    label4.Visible = true;
+                    this.Refresh();
+
+                    jsondata = "{";
+                    jsondata += "\"employee_f\":" + DtField2Json(rtable);  jsondata += ",";
+                    jsondata += "\"employee\":" + DataTableToJson(rtable);  
+                    jsondata += "}";
+
+                    strurl = CNN.NetOrderLink + "/netorder/manage/set_menu.php?db=" + CNN.config("NetOrderDb").Trim()+"&tb=employee";            
+                    rstring = PostUrl(strurl, jsondata);
+                    label4.Text = "Update " + rstring + " to NetOrder OK.";
+                    label4.Visible = true;
+                }
+
+                my.TableFill(my.Mysqlconn, cmd, ref rtable);
             }
-
-            // Send employee
-            cmd = "select * from employee   where isnull(EndDate)";
-            my.TableFill(my.Mysqlconn, cmd, ref rtable);
-            if (rtable.Rows.Count > 0)
+            finally
             {
-                label4.Text = "Update employee to NetOrder Now.";
-                label4.Visible = true;
-                this.Refresh();
-
-                jsondata = "{";
-                jsondata += "\"employee_f\":" + DtField2Json(rtable);  jsondata += ",";
-                jsondata += "\"employee\":" + DataTableToJson(rtable);  
-                jsondata += "}";
-
-                strurl = CNN.NetOrderLink + "/netorder/manage/set_menu.php?db=" + CNN.config("NetOrderDb").Trim()+"&tb=employee";            
-                rstring = PostUrl(strurl, jsondata);
-                label4.Text = "Update " + rstring + " to NetOrder OK.";
-                label4.Visible = true;
+                my.Mysqlconn.Close();
+                my.Mysqlconn.Dispose();
             }
-
-            my.TableFill(my.Mysqlconn, cmd, ref rtable);
-            my.Mysqlconn.Close();
-            my.Mysqlconn.Dispose();
             my = null;
 
             tbinfo = new string[]{ "ordertype","specialmethod" ,"languages" };
@@ -167,25 +173,30 @@ namespace POSConfig
 
             DbClass my2 = new DbClass(CNN.DBConfig);
 
-            jsondata = "{";
+            try
+            {
+                jsondata = "{";
 
-            cmd = "update config set description ='默認畫面語言 0English 1中文' where configkey='Language'";
-            my2.UpdateDB(my2.Sqliteconn, cmd, null);
-            cmd = "update config set description ='CallID端口' where configkey='ComPort'";
-            my2.UpdateDB(my2.Sqliteconn, cmd, null);
-            cmd = "select id,configkey,configvalue,configtype,manage,english,description as chinese,isbool from config";
-            my2.TableFill(my2.Sqliteconn, cmd, ref rtable);
+                cmd = "update config set description ='默認畫面語言 0English 1中文' where configkey='Language'";
+                my2.UpdateDB(my2.Sqliteconn, cmd, null);
+                cmd = "update config set description ='CallID端口' where configkey='ComPort'";
+                my2.UpdateDB(my2.Sqliteconn, cmd, null);
+                cmd = "select id,configkey,configvalue,configtype,manage,english,description as chinese,isbool from config";
+                my2.TableFill(my2.Sqliteconn, cmd, ref rtable);
 
-            jsondata += "\"config_f\":" + DtField2Json(rtable); jsondata += ",";
-            jsondata += "\"config\":" + DataTableToJson(rtable);
-            jsondata += "}";
+                jsondata += "\"config_f\":" + DtField2Json(rtable); jsondata += ",";
+                jsondata += "\"config\":" + DataTableToJson(rtable);
+                jsondata += "}";
 
-            strurl = CNN.NetOrderLink + "/netorder/manage/set_menu.php?db=" + CNN.config("NetOrderDb").Trim() + "&tb=config";
-            rstring = PostUrl(strurl, jsondata);
-            label4.Text = "Update config to NetOrder OK.";
-            label4.Visible = true;
-
-            my2.Sqliteconn.Close();
+                strurl = CNN.NetOrderLink + "/netorder/manage/set_menu.php?db=" + CNN.config("NetOrderDb").Trim() + "&tb=config";
+                rstring = PostUrl(strurl, jsondata);
+                label4.Text = "Update config to NetOrder OK.";
+                label4.Visible = true;
+            }
+            finally
+            {
+                my2.Sqliteconn.Close();
+            }
             my2 = null;
 
             label4.Text = "Update finish.";
@@ -245,13 +256,19 @@ namespace POSConfig
             {
                 DbClass my1 = new DbClass(fileDialog.FileName);
 
-                showMessage += compConfig("Printers", my, my1);
-                showMessage += compConfig("SpecialMethod", my, my1);
-                showMessage += compConfig("config", my, my1);
-                showMessage += compConfig("ordertype", my, my1);
-                showMessage += compConfig("setting", my, my1);
-
-                my1.Sqliteconn.Close();
+                try
+                {
+                    showMessage += compConfig("Printers", my, my1);
+                    showMessage += compConfig("SpecialMethod", my, my1);
+                    showMessage += compConfig("config", my, my1);
+                    showMessage += compConfig("ordertype", my, my1);
+                    showMessage += compConfig("setting", my, my1);
+                }
+                finally
+                {
+                    my1.Sqliteconn.Close();
+                    my.Sqliteconn.Close();
+                }
                 my1 = null;
 
                 if (showMessage.Length > 0)

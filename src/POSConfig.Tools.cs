@@ -51,6 +51,7 @@ namespace POSConfig
             CNN.getClientTableConfig("printerprev");
             label2.Text = "Table:ZipMap,\r\nGet Data To Host:\r\n" + CNN.ServerName;
             this.Refresh();
+            CNN.getClientTable("ZipMap");
             label2.Text="";
            this.Refresh();
             System.Windows.Forms.MessageBox.Show("Operate Finish.");
@@ -138,14 +139,15 @@ namespace POSConfig
                 bexisttable = false;
                 bexistlogtable = false;
                 string logUid = "jalnoto";
-                strSql = @"SELECT GRANTEE FROM USER_PRIVILEGES where GRANTEE   = """ + @"'" + logUid + @"'@'%'"";";
+                strSql = @"SELECT GRANTEE FROM information_schema.USER_PRIVILEGES where GRANTEE   = """ + @"'" + logUid + @"'@'%'"";";
                 conn.TableFill(conn.Mysqlconn, strSql, ref dtTmp);
-                if (dtTmp.Rows.Count == 0)
+                if (dtTmp.Rows.Count != 0)
                 {
-                    bexisttable = false;
+                    bexisttable = true;
                 }
                 if (!bexisttable || !bexistlogtable)
                 {
+                    conn.Mysqlconn.Close();
                     conn = new DbClass(CNN.ServerName, "root", CNN.UserPass, "mysql", CNN.ServerCode);
                     if (!bexisttable)
                     {

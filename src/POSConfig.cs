@@ -811,11 +811,11 @@ namespace POSConfig
                     }
                     else
                     {
-                        tableNameIndex = sqlcomm.ToLower().IndexOf("alter ");
+                        tableNameIndex = sqlcomm.ToLower().IndexOf("alter table ");
                         if (tableNameIndex != -1)
                         {
 
-                            tableName = sqlcomm.Substring(tableNameIndex + 5);
+                            tableName = sqlcomm.Substring(tableNameIndex + 11);
                             tableName = tableName.Trim();
                             int num1 = tableName.IndexOf(' ');
                             if (num1 != -1)
@@ -938,6 +938,7 @@ namespace POSConfig
                 MDdb.TableFill(MDdb.Mysqlconn, sqlcomm, ref DT);
                 if (DT.Rows.Count == 0)
                 {
+                    MDdb.Mysqlconn.Close();
                     MDdb = new DbClass(CNN.ServerName, CNN.UserName, CNN.UserPass, "mysql", CNN.ServerCode);
                     sqlcomm = "CREATE USER '" + UserID + "' IDENTIFIED BY  '" + CNN.UserPass + "';";
                     MDdb.UpdateDB(MDdb.Mysqlconn, sqlcomm, null);

@@ -73,6 +73,14 @@ namespace POSConfig.Tests
             return Sh("mysql -uroot -N -e \"" + sql.Replace("\"", "\\\"") + "\" " + db).Trim();
         }
 
+        /// <summary>MariaDB connections the program holds open once its pool has closed the idle ones.</summary>
+        public static int Connections()
+        {
+            MySql.Data.MySqlClient.MySqlConnection.ClearAllPools();
+            Thread.Sleep(500);
+            return int.Parse(Sql("select count(*) from information_schema.processlist where id <> connection_id() and user in ('root', 'jalnoto', 'posuser')"));
+        }
+
         public static string Lite(string file, string sql)
         {
             return Sh("sqlite3 \"" + Path.Combine(Dir, file) + "\" \"" + sql.Replace("\"", "\\\"") + "\"").Trim();

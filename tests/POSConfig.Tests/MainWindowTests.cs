@@ -118,7 +118,12 @@ namespace POSConfig.Tests
         public void FixLogCreatesTheLogTables()
         {
             Harness.Sql("drop table buffetconfig; drop table jalnotolog", "jalnotolog");
-            WithMain(form => Press(form, "btFixLog"));
+            WithMain(form =>
+            {
+                int open = Harness.Connections();
+                Press(form, "btFixLog");
+                Assert.Equal(open, Harness.Connections());
+            });
             Assert.Equal("buffetconfig\njalnotolog", Harness.Sql("show tables", "jalnotolog"));
             Assert.Equal("Fix JalnotoLog.: OK .", Harness.Messages.Single());
             Assert.Equal("1", Harness.Sql("select count(*) from user where user='jalnoto' and host='%' and authentication_string=password('" + CNN.UserPass + "')", "mysql"));
@@ -151,6 +156,9 @@ namespace POSConfig.Tests
                 Harness.Find<TextBox>(form, "textBox1").Text = "insert into employee (staffid, name) values (5, 'Cook')";
                 Press(form, "button1");
                 Assert.Equal(2, grid.Rows.Cast<DataGridViewRow>().Count(r => !r.IsNewRow));
+                Harness.Find<TextBox>(form, "textBox1").Text = "ALTER TABLE employee ADD COLUMN note varchar(10)";
+                Press(form, "button1");
+                Assert.True(grid.Columns.Contains("note"));
                 Edit(grid.Rows[0].Cells["name"], "Owner");
                 Press(form, "btTbSave");
                 Assert.Equal("Owner", Harness.Sql("select name from employee where staffid=0"));
@@ -166,7 +174,9 @@ namespace POSConfig.Tests
                 Press(form, "btTbSave");
                 Assert.Equal("0", Harness.Sql("select count(*) from employee where staffid=5"));
 
+                int open = Harness.Connections();
                 Press(form, "btuser");
+                Assert.Equal(open, Harness.Connections());
                 Assert.Equal("1", Harness.Sql("select count(*) from mysql.user where user='jalnoto' and host='%'"));
                 Press(form, "btuser");
                 Press(form, "btDelUser");
@@ -182,7 +192,7 @@ namespace POSConfig.Tests
         {
             string dir = Path.GetDirectoryName(Application.ExecutablePath);
             foreach (string old in Directory.GetFiles(dir, "menu_json_*.txt")) File.Delete(old);
-            Harness.Sql("insert into submenu (submenuID, menucatagoryID, EnDishName, CnDishName, Price1) values ('9', 1, 'Egg \"Roll\"', '蛋卷', 1.5)");
+            Harness.Sql("insert into submenu (submenuID, menucatagoryID, EnDishName, CnDishName, Price1) values ('9', 1, 'Egg \"Roll\"', '蛋卷', 1.5), ('99', 1, 'General Tso''s Chicken: hot', '左宗棠雞: 辣', 9)");
             WithMain(form =>
             {
                 Press(form, "btDBAdmin");
@@ -198,6 +208,7 @@ namespace POSConfig.Tests
             Assert.Equal("雲吞湯", (string)menu[0]["catagory"][0]["submenu"][0]["cname"]);
             Assert.Equal(9.95, (double)menu[1]["catagory"][0]["submenu"][0]["price"]);
             Assert.Equal("Egg \"Roll\"", (string)menu[0]["catagory"][0]["submenu"][1]["ename"]);
+            Assert.Equal("General Tsos Chicken", (string)menu[0]["catagory"][0]["submenu"][2]["ename"]);
         }
 
         [Fact]
@@ -261,10 +272,12 @@ namespace POSConfig.Tests
 
             Harness.Lite("Jalnotote.db", "insert into submenu (submenuID, menucatagoryID, EnDishName, CnDishName, Price1) values ('3', 2, 'Egg Roll', '蛋卷', 1.5)");
             Harness.Lite("Config.db", "update printerprev set content='3' where id=4");
+            Harness.Lite("Jalnotote.db", "insert into zipmap (zipcode, city, charge) values ('62701', 'Springfield', 2)");
             WithMain(form => Press(form, "btUNturnMenu", "OK"));
             Assert.Equal("3", Harness.Sql("select count(*) from submenu"));
             Assert.Equal("蛋卷", Harness.Sql("select CnDishName from submenu where submenuID='3'"));
             Assert.Equal("3", Harness.Sql("select content from printerprev where id=4"));
+            Assert.Equal("Springfield", Harness.Sql("select city from zipmap where zipcode='62701'"));
         }
 
         private static void AddOrders()
@@ -297,6 +310,11 @@ namespace POSConfig.Tests
             Harness.Sql("insert into orders (OrderID, Orderdate) values (5, '" + (DateTime.Now.Year - 4) + "-05-01')");
             WithMain(form => Menu(form, "Year3PostHistory"));
             Assert.Equal("5", Harness.Sql("select group_concat(OrderID) from ordershistory"));
+            Harness.Sql("insert into ordershistory (OrderID) values (12)");
+            WithMain(form => Menu(form, "todayPostHistory"));
+            Assert.StartsWith("Duplicate entry '12'", Harness.Messages.Last());
+            Assert.Equal("5\t0\t2", Harness.Sql("select (select count(*) from orders), (select count(*) from invoicehistory), (select count(*) from orderdetails)"));
+            Harness.Sql("delete from ordershistory where OrderID=12");
             WithMain(form => Menu(form, "todayPostHistory"));
             Assert.Equal("15", Harness.Sql("select group_concat(OrderID) from orders"));
             Assert.Equal("5,11,12,13,14", Harness.Sql("select group_concat(OrderID order by OrderID) from ordershistory"));

@@ -98,18 +98,23 @@ namespace POSConfig.Tests
             Directory.CreateDirectory(dir);
             File.WriteAllText(Path.Combine(dir, "a.csv"), "Name,Street,City,State,Zip,Phone\n\"Lee\",\"1 Oak St\",Springfield,IL,62701,217-555-0100\nWong,2 Elm St,Springfield,IL,62702,217-555-0101\n");
             File.WriteAllText(Path.Combine(dir, "b.csv"), "Name,Street,City,State,Zip,Phone\nDiaz,3 Ash St,Chatham,IL,62629,217-555-0102\n");
+            File.WriteAllText(Path.Combine(dir, "c.csv"), "Name,Street,City,State,Zip,Phone\nKim,4 Oak St,Chatham,IL,62629,217-555-0103\nKim\n");
             Harness.Sql("insert into customer (Name) values ('Old'); insert into customernotes (notes) values ('x')");
             Harness.Run(() =>
             {
                 POSConfig form = Harness.Start(CNN.UserPass);
                 Harness.Answer(() => Harness.Click(form, "btDBAdmin"));
                 Harness.Find<TextBox>(form, "textBox3").Text = "/usr/bin";
-                Harness.Answer(() => Harness.Click(form, "btReadPhoneNum"), f => Harness.ChooseFolder(f, dir), "OK");
+                int open = Harness.Connections();
+                Harness.Answer(() => Harness.Click(form, "btReadPhoneNum"), f => Harness.ChooseFolder(f, dir), "OK", "Cancel");
+                Assert.Equal(open, Harness.Connections());
+                Harness.Answer(() => Harness.Click(form, "btReadPhoneNum"), f => Harness.ChooseFolder(f, dir), "OK", "OK");
                 form.Close();
             });
             Assert.Equal("Lee|2175550100,Wong|2175550101,Diaz|2175550102", Harness.Sql("select group_concat(concat(Name, '|', phone1) order by CustomerID) from customer"));
             Assert.Equal("0", Harness.Sql("select count(*) from customernotes"));
-            Assert.Equal("完成.共导入 2 个文件,共 3个记录。", Harness.Messages.Last());
+            Assert.Equal("完成.共导入 3 个文件,共 3个记录。", Harness.Messages.Last());
+            Assert.Contains("不能读取指定文件:" + Path.Combine(dir, "c.csv"), Harness.Messages);
         }
     
         [Fact]
@@ -174,7 +179,7 @@ namespace POSConfig.Tests
             Assert.StartsWith("SN File :" + mac + ".tmp", Harness.Messages[0]);
         }
 
-        private static void NetOrderUpdate(string restaurants, string store)
+        private static void NetOrderUpdate(string restaurants, string store, bool fails = false)
         {
             CNN.SaveConfig("NetOrderDb", "demo");
             CNN.SaveConfig("NetOrderLink", "http://127.0.0.1:18088");
@@ -186,8 +191,11 @@ namespace POSConfig.Tests
                 Harness.Run(() =>
                 {
                     POSConfig form = Harness.Start(CNN.UserPass);
-                    Harness.Answer(() => Harness.Field<ToolStripMenuItem>(form, "netOrderMenuUpdate").PerformClick());
-                    Assert.Equal(Harness.Messages.Count == 0 ? "Update finish." : "Check NetOrder Information.", Harness.Find<Label>(form, "label4").Text);
+                    int open = Harness.Connections();
+                    Action update = () => Harness.Answer(() => Harness.Field<ToolStripMenuItem>(form, "netOrderMenuUpdate").PerformClick());
+                    if (fails) Assert.Throws<System.Net.WebException>(update); else update();
+                    Assert.Equal(open, Harness.Connections());
+                    if (!fails) Assert.Equal(Harness.Messages.Count == 0 ? "Update finish." : "Check NetOrder Information.", Harness.Find<Label>(form, "label4").Text);
                     form.Close();
                 });
             }
@@ -200,7 +208,11 @@ namespace POSConfig.Tests
             string store = Path.Combine(Harness.Dir, "out", "netorder");
             if (Directory.Exists(store)) Directory.Delete(store, true);
             Harness.Sql("insert into submenu (submenuID, menucatagoryID, EnDishName, CnDishName) values ('9', 1, 'Lo Meinein \"Big\"', '大')");
-            NetOrderUpdate(File.ReadAllText(Path.Combine(Harness.Root, "stubs", "netorder.json")), store);
+            string restaurants = File.ReadAllText(Path.Combine(Harness.Root, "stubs", "netorder.json"));
+            Directory.CreateDirectory(Path.Combine(store, "demo", "employee.json"));
+            NetOrderUpdate(restaurants, store, true);
+            Directory.Delete(Path.Combine(store, "demo", "employee.json"));
+            NetOrderUpdate(restaurants, store);
             Assert.Empty(Harness.Messages);
             string submenu = Newtonsoft.Json.Linq.JObject.Parse(File.ReadAllText(Path.Combine(store, "demo", "submenu.json"))).ToString();
             Assert.Contains("Wonton Soup", submenu);
