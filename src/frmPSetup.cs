@@ -663,7 +663,7 @@ namespace POSConfig
             }
             catch
             {
-                string Port = PrinterPort.Substring(0, 3).ToLower();
+                string Port = PrinterPort.PadRight(3).Substring(0, 3).ToLower();
                 if (Port == "com" || Port == "lpt")
                 {
                     NormalPrint(PrinterPort, CommString);
@@ -691,7 +691,7 @@ namespace POSConfig
             }
             catch
             {
-                string Port = PrinterPort.Substring(0, 3).ToLower();
+                string Port = PrinterPort.PadRight(3).Substring(0, 3).ToLower();
                 if (Port == "com" || Port == "lpt")
                 {
                     string StringPrint = "";
@@ -725,12 +725,13 @@ namespace POSConfig
             }
             catch
             {
+                comPro.Close();
             }
         }
 
-        public static void NormalPrintTxt(string PrinterPort, string CommString)
+        public static bool NormalPrintTxt(string PrinterPort, string CommString)
         {
-            if (PrinterPort.Trim() == string.Empty) return;
+            if (PrinterPort.Trim() == string.Empty) return false;
             ComHandler comPro = new ComHandler();
             try
             {
@@ -741,9 +742,12 @@ namespace POSConfig
                 comPro.Write(Txt2Byte(CommString));
                 comPro.Flush();
                 comPro.Close();
+                return true;
             }
             catch
             {
+                comPro.Close();
+                return false;
             }
         }
         /// <summary>
@@ -836,21 +840,21 @@ namespace POSConfig
         /// 指令发送
         /// </summary>
         /// <param name="CommString">打印内容</param>
-        public static void PrintTxt(string PrinterPort, string CommString)
+        public static bool PrintTxt(string PrinterPort, string CommString)
         {
             //发送打印命令
-            if (PrinterPort.Trim() == string.Empty) return;
+            if (PrinterPort.Trim() == string.Empty) return false;
             try
             {
                 System.Net.IPAddress ip = System.Net.IPAddress.Parse(PrinterPort.Trim());
-                tcpPrintTxt(PrinterPort, CommString);
+                return tcpPrintTxt(PrinterPort, CommString);
             }
             catch
             {
-                string Port = PrinterPort.Substring(0, 3).ToLower();
+                string Port = PrinterPort.PadRight(3).Substring(0, 3).ToLower();
                 if (Port == "com" || Port == "lpt")
                 {
-                    NormalPrintTxt(PrinterPort, CommString);
+                    return NormalPrintTxt(PrinterPort, CommString);
                 }
                 else
                 {
@@ -858,6 +862,7 @@ namespace POSConfig
                     WinApiPrintByte(PrinterPort, buffer);
                 }
             }
+            return true;
         }
 
         /// <summary>
@@ -926,18 +931,32 @@ namespace POSConfig
             {
                 IntPtr hPrinter;
                 IntPtr ptrAddJob = Marshal.AllocHGlobal(100);
-                if (OpenPrinter(p_PrintName, out hPrinter, IntPtr.Zero))
+                try
                 {
-                    ADDJOB_INFO_1 job = new ADDJOB_INFO_1();
-                    Int32 cbNeeded;
-                    AddJob(hPrinter, 1, ptrAddJob, 100, out cbNeeded);
-                    job = (ADDJOB_INFO_1)Marshal.PtrToStructure(ptrAddJob, typeof(ADDJOB_INFO_1));
-                    System.IO.File.WriteAllBytes(job.lpPath, p_Byte);
-                    ScheduleJob(hPrinter, job.JobID);
-                    System.Threading.Thread.Sleep(20);
-                    ClosePrinter(hPrinter);
+                    if (OpenPrinter(p_PrintName, out hPrinter, IntPtr.Zero))
+                    {
+                        try
+                        {
+                            ADDJOB_INFO_1 job = new ADDJOB_INFO_1();
+                            Int32 cbNeeded;
+                            if (AddJob(hPrinter, 1, ptrAddJob, 100, out cbNeeded))
+                            {
+                                job = (ADDJOB_INFO_1)Marshal.PtrToStructure(ptrAddJob, typeof(ADDJOB_INFO_1));
+                                System.IO.File.WriteAllBytes(job.lpPath, p_Byte);
+                                ScheduleJob(hPrinter, job.JobID);
+                                System.Threading.Thread.Sleep(20);
+                            }
+                        }
+                        finally
+                        {
+                            ClosePrinter(hPrinter);
+                        }
+                    }
                 }
-                Marshal.FreeHGlobal(ptrAddJob);
+                finally
+                {
+                    Marshal.FreeHGlobal(ptrAddJob);
+                }
             }
         }
 
@@ -980,9 +999,14 @@ namespace POSConfig
 
             byte[] Send = onebyte.ToArray();
 
-            serialPort1.Write(Send, 0, Send.Length);
-
-            serialPort1.Close();
+            try
+            {
+                serialPort1.Write(Send, 0, Send.Length);
+            }
+            finally
+            {
+                serialPort1.Close();
+            }
 
             return null;
         }
@@ -1035,7 +1059,7 @@ namespace POSConfig
                 PrinterLeft(strCmdPort);
                 PrinterBold(strCmdPort);
                 Printer2Lg(strCmdPort);
-                PrintTxt(strCmdPort, "免驱打印测试");
+                bool sent = PrintTxt(strCmdPort, "免驱打印测试");
                 PrinterLF(strCmdPort);
 
                 Printer1Lg(strCmdPort);
@@ -1072,7 +1096,7 @@ namespace POSConfig
                 PrinterLF(strCmdPort);
                 System.Threading.Thread.Sleep(500);
                 PrinterCut(strCmdPort);
-                MessageBox.Show("发送打印数据完成。");
+                MessageBox.Show(sent ? "发送打印数据完成。" : "发送打印数据失败。");
             }
         }
 
@@ -1123,6 +1147,7 @@ namespace POSConfig
             LeftMargin = LeftMargin + drawFont.GetHeight(e.Graphics);
             strFormat.Alignment = StringAlignment.Far;
             fnSize = 12;
+            drawFont.Dispose();
             drawFont = new System.Drawing.Font("Consolas", fnSize, fs);
             e.Graphics.DrawString("打印机名:" + PrintName, drawFont, Brushes.Black, yPos, LeftMargin);
             LeftMargin = LeftMargin + drawFont.GetHeight(e.Graphics);
@@ -1131,6 +1156,7 @@ namespace POSConfig
 
 
             fnSize =10;
+            drawFont.Dispose();
             drawFont = new System.Drawing.Font("Consolas", fnSize, fs);
             string OutStr = "";
             for (int y = 1; y < 10; y++)
@@ -1150,6 +1176,8 @@ namespace POSConfig
             LeftMargin = LeftMargin + drawFont.GetHeight(e.Graphics);
             e.Graphics.DrawString(" " + "\r\n", drawFont, Brushes.Black, yPos, LeftMargin, strFormat);
             LeftMargin = LeftMargin + drawFont.GetHeight(e.Graphics);
+            drawFont.Dispose();
+            strFormat.Dispose();
 
             System.Threading.Thread.Sleep(500);
 

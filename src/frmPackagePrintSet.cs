@@ -394,6 +394,10 @@ namespace POSConfig
 			DataView defaultView = Printpre.DefaultView;
 			defaultView.RowFilter = "pagename='package' and isenable =1";
 			defaultView.Sort = "id";
+			while (gbPreview.Controls.Count > 0)
+			{
+				gbPreview.Controls[0].Dispose();
+			}
 			gbPreview.Controls.Clear();
 			int offset = 0;
 			int lineHeight = 0;
@@ -787,6 +791,10 @@ namespace POSConfig
 			DataView defaultView = Printpre.DefaultView;
 			defaultView.RowFilter = "pagename='kitchen' and isenable =1";
 			defaultView.Sort = "id";
+			while (gbPreview.Controls.Count > 0)
+			{
+				gbPreview.Controls[0].Dispose();
+			}
 			gbPreview.Controls.Clear();
 			int offset = 0;
 			int lineHeight = 0;
@@ -1045,6 +1053,10 @@ namespace POSConfig
 			DataView defaultView = Printpre.DefaultView;
 			defaultView.RowFilter = filter;
 			defaultView.Sort = "id";
+			while (gbPreview.Controls.Count > 0)
+			{
+				gbPreview.Controls[0].Dispose();
+			}
 			gbPreview.Controls.Clear();
 			int offset = 0;
 			int lineHeight = 0;
@@ -1822,6 +1834,9 @@ namespace POSConfig
 			{
 				OrderType = orderFilter.OrderType;
 				FreshPreview();
+				chDcharge.Enabled = (OrderType == GlobalConstants.ORDER_TYPE_DELIVERY);
+				chDeliNoDetailFee.Enabled = (OrderType == GlobalConstants.ORDER_TYPE_DELIVERY);
+				chDineInOrderNo.Enabled = (OrderType == GlobalConstants.ORDER_TYPE_DINE_IN);
 			}
 			orderFilter.Dispose();
 		}
@@ -1931,6 +1946,9 @@ namespace POSConfig
 			{
 				OrderType = orderFilter.OrderType;
 				FreshPreview();
+				chDcharge.Enabled = (OrderType == GlobalConstants.ORDER_TYPE_DELIVERY);
+				chDeliNoDetailFee.Enabled = (OrderType == GlobalConstants.ORDER_TYPE_DELIVERY);
+				chDineInOrderNo.Enabled = (OrderType == GlobalConstants.ORDER_TYPE_DINE_IN);
 			}
 			orderFilter.Dispose();
 		}

@@ -42,9 +42,11 @@ namespace POSConfig.Tests
             WithPrinterSetup(f => Harness.Answer(() => Harness.Click(f, "btPrv"), p =>
             {
                 previewLines = Harness.Find<GroupBox>(p, "gbPreview").Controls.Count;
+                Control firstLine = Harness.Find<GroupBox>(p, "gbPreview").Controls[0];
                 CheckBox voidTag = Harness.Find<CheckBox>(p, "chVoidtag");
                 Assert.True(voidTag.Checked);
                 voidTag.Checked = false;
+                Assert.True(firstLine.IsDisposed);
                 Harness.Find<RadioButton>(p, "rdCn").Checked = true;
                 Harness.Click(p, "btSave");
                 Harness.Click(p, "btClose");
@@ -66,6 +68,9 @@ namespace POSConfig.Tests
                 Assert.True(deliveryCharge.Enabled && !dineInNo.Enabled);
                 Harness.Answer(() => Harness.Click(p, "btOrderType"), o => { Harness.Find<ListBox>(o, "lbOrderType").SelectedIndex = 1; Harness.Click(o, "btOK"); });
                 Assert.True(!deliveryCharge.Enabled && dineInNo.Enabled);
+                Harness.Find<RadioButton>(p, "rdKitchen").Checked = true;
+                Harness.Answer(() => Harness.Click(p, "btKitOrderType"), o => { Harness.Find<ListBox>(o, "lbOrderType").SelectedIndex = 0; Harness.Click(o, "btOK"); });
+                Assert.True(deliveryCharge.Enabled && !dineInNo.Enabled);
                 Harness.Click(p, "btClose");
             }));
             Assert.Equal(0, shownType);

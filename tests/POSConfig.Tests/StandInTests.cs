@@ -237,19 +237,23 @@ namespace POSConfig.Tests
         public void RawPrintTestReachesThePrinterPort()
         {
             string received = Out("printer.bin");
+            Action printTest = () => Harness.Run(() =>
+            {
+                POSConfig form = Harness.Start(CNN.UserPass);
+                Harness.Answer(() => Harness.Click(form, "btPrinter"), f =>
+                {
+                    Harness.Answer(() => Harness.Click(f, "btPrint"));
+                    Harness.Click(f, "bnclose");
+                });
+                form.Close();
+            });
+            printTest();
+            Assert.Equal("发送打印数据失败。", Harness.Messages.Single());
+            Harness.Messages.Clear();
             Process printer = Harness.Stub("printer.py", "\"" + received + "\"", 9100);
             try
             {
-                Harness.Run(() =>
-                {
-                    POSConfig form = Harness.Start(CNN.UserPass);
-                    Harness.Answer(() => Harness.Click(form, "btPrinter"), f =>
-                    {
-                        Harness.Answer(() => Harness.Click(f, "btPrint"));
-                        Harness.Click(f, "bnclose");
-                    });
-                    form.Close();
-                });
+                printTest();
                 System.Threading.Thread.Sleep(500);
             }
             finally { printer.Kill(); }
