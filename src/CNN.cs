@@ -333,7 +333,7 @@ namespace POSConfig
             string strsqlDesc = "delete  from  " + Tbname;
             dbc.UpdateDB(dbc.Sqliteconn, strsqlDesc, null);
             strsqlDesc = "select * from  " + Tbname;
-            dbc.dbfill(dbc.Sqliteconn, strsqlDesc, Dt);
+            if (dbc.dbfill(dbc.Sqliteconn, strsqlDesc, Dt) == -1) MessageBox.Show(dbc.ErrMess);
 
             //释放
             dbc.Sqliteconn.Close();
@@ -363,7 +363,7 @@ namespace POSConfig
             else
             {
                 string ipall = GetClientAllIp();
-                if (ipall.IndexOf(ServerName) != -1 || ServerName ==GetClientName())
+                if (("|" + ipall + "|").IndexOf("|" + ServerName + "|") != -1 || ServerName ==GetClientName())
                 {
                     isHost = true;
                 }
@@ -715,15 +715,15 @@ namespace POSConfig
             exeDir = System.Windows.Forms.Application.ExecutablePath.Substring(0, reln);
 
             string dll = "vxncom.dll";
-            Execute("copy " + exeDir + "\\" + dll + " c:\\windows\\" + dll   +" /Y", 1);
+            Execute("copy \"" + exeDir + "\\" + dll + "\" c:\\windows\\" + dll   +" /Y", 1);
             dll = "libeay32.dll";
-            Execute("copy " + exeDir + "\\" + dll + " c:\\windows\\" + dll + " /Y", 1);
+            Execute("copy \"" + exeDir + "\\" + dll + "\" c:\\windows\\" + dll + " /Y", 1);
             dll = "ssleay32.dll";
-            Execute("copy " + exeDir + "\\" + dll + " c:\\windows\\" + dll + " /Y", 1);
+            Execute("copy \"" + exeDir + "\\" + dll + "\" c:\\windows\\" + dll + " /Y", 1);
             dll = "msvcp60.dll";
-            Execute("copy " + exeDir + "\\" + dll + " c:\\windows\\" + dll + " /Y", 1);
+            Execute("copy \"" + exeDir + "\\" + dll + "\" c:\\windows\\" + dll + " /Y", 1);
             dll = "msvcrt.dll";
-            Execute("copy " + exeDir + "\\" + dll + " c:\\windows\\" + dll + " /Y", 1);
+            Execute("copy \"" + exeDir + "\\" + dll + "\" c:\\windows\\" + dll + " /Y", 1);
 
             Execute("c:\\windows\\system32\\regsvr32 c:\\windows\\vxncom.dll", 1);
         }
@@ -790,7 +790,7 @@ namespace POSConfig
                             ver = 5; // "2000";
                             break;
                         case 6:
-                            ver = 6; // "Vista";
+                            ver = osInfo.Version.Minor == 0 ? 6 : 7; // 6.0 "Vista", 6.1 "Win7" 及以后
                             break;
                         case 7:
                             ver = 7; // "Win7";
@@ -877,7 +877,7 @@ namespace POSConfig
             string strsqlDesc = "update config set configvalue ='"+(keyvalue ?? "").Replace("'", "''")+"'    where  configkey='"+(keyname ?? "").Replace("'", "''")+"'";
             try
             {
-            dbc.UpdateDB(dbc.Sqliteconn, strsqlDesc, null);
+            if (dbc.UpdateDB(dbc.Sqliteconn, strsqlDesc, null) == -1) MessageBox.Show(dbc.ErrMess);
             }
             catch{}
             dbc.Sqliteconn.Close();

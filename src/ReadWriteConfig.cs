@@ -59,7 +59,7 @@ namespace POSConfig
                 }
 
                 //選取<appSettings>下的<add>節點，並判定該節點屬性值是否為「Key」
-                XmlElement xe = (XmlElement)node.SelectSingleNode("//add[@key='" + key + "']");
+                XmlElement xe = (XmlElement)node.SelectSingleNode("add[@key='" + key + "']");
 
                 if (xe == null)
                 {
@@ -101,7 +101,7 @@ namespace POSConfig
             try
             {
                 //選取<appSettings>下的<add>節點，並判定該節點屬性值是否為「Key」
-                XmlElement xe = (XmlElement)node.SelectSingleNode("//add[@key='" + key + "']");
+                XmlElement xe = (XmlElement)node.SelectSingleNode("add[@key='" + key + "']");
                 if (xe != null)//若節點存在，設定新的屬性值
                 {
                     xe.SetAttribute("value", value);
@@ -170,7 +170,7 @@ namespace POSConfig
             try
             {
                 //選取<appSettings>下全部的<add>節點
-                XmlNodeList elemList = node.SelectNodes("//add");
+                XmlNodeList elemList = node.SelectNodes("add");
 
                 if (elemList.Count > 0)
                 {
@@ -206,7 +206,7 @@ namespace POSConfig
                     throw new InvalidOperationException("appSettings section not found");
                 }
                 //選取<appSettings>下的<add>節點，並判定該節點屬性值是否為指定的Key
-                node.RemoveChild(node.SelectSingleNode("//add[@key='" + elementKey + "']"));
+                node.RemoveChild(node.SelectSingleNode("add[@key='" + elementKey + "']"));
 
                 saveConfigDoc(cfgDoc, docName);
                 return true;
@@ -242,7 +242,7 @@ namespace POSConfig
                     throw new InvalidOperationException("appSettings section not found");
                 }
                 //選取<appSettings>下的<add>節點，並判定該節點屬性值是否為「Key」
-                XmlElement xe = (XmlElement)node.SelectSingleNode("//add[@key='" + elementKey + "']");
+                XmlElement xe = (XmlElement)node.SelectSingleNode("add[@key='" + elementKey + "']");
 
                 if (xe == null)
                 {

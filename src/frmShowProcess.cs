@@ -26,10 +26,14 @@ namespace POSConfig
 
         private void timer1_Tick(object sender, EventArgs e)
         {
-            lbProcess.Text = "进度：(" + CNN.ctotal + "/" + CNN.itotal + ")  " + CNN.ctotal*100/CNN.itotal + "%";
+            lbProcess.Text = "进度：(" + CNN.ctotal + "/" + CNN.itotal + ")  " + (CNN.itotal == 0 ? 0 : CNN.ctotal*100/CNN.itotal) + "%";
             this.Refresh();
 
-            if (ctotal != CNN.ctotal) label2.Text = "进度时间：" + string.Format("{0:yyyy-MM-dd HH:mm:ss}", DateTime.Now);
+            if (ctotal != CNN.ctotal)
+            {
+                label2.Text = "进度时间：" + string.Format("{0:yyyy-MM-dd HH:mm:ss}", DateTime.Now);
+                ctotal = CNN.ctotal;
+            }
 
         }
 

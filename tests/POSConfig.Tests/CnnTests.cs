@@ -1,4 +1,6 @@
 using System.Data;
+using System.Diagnostics;
+using System.Linq;
 using Xunit;
 
 namespace POSConfig.Tests
@@ -17,6 +19,10 @@ namespace POSConfig.Tests
             Assert.False(CNN.boolConfig("SeparateNoForEachType"));
             Assert.Equal(-1, CNN.intConfig("OrderTypeForPrice3"));
             Assert.True(CNN.isHost);
+            string ip = CNN.GetClientAllIp().Split('|')[0];
+            CNN.isHost = false;
+            CNN.SaveConfig("DBdir", ip.Substring(0, ip.Length - 1));
+            Assert.False(CNN.isHost);
         }
 
         [Fact]
@@ -32,6 +38,15 @@ namespace POSConfig.Tests
 
             CNN.SaveConfig("ThirdLanguageName", "Espa'nol");
             Assert.Equal("Espa'nol", CNN.config("ThirdLanguageName"));
+
+            // Config.db locked by another program: the update fails, and loadConfig waits for the lock
+            Process locker = Process.Start(new ProcessStartInfo("sqlite3", "Config.db") { UseShellExecute = false, RedirectStandardInput = true });
+            locker.StandardInput.WriteLine("BEGIN EXCLUSIVE; update config set id=id where id=1;");
+            locker.StandardInput.Flush();
+            System.Threading.Thread.Sleep(500);
+            new System.Threading.Thread(() => { System.Threading.Thread.Sleep(3000); locker.Kill(); }).Start();
+            Harness.Run(() => Harness.Answer(() => CNN.SaveConfig("ThirdLanguageName", "Deutsch")));
+            Assert.StartsWith("database is locked", Harness.Messages.Single());
         }
 
         [Fact]
