@@ -152,21 +152,14 @@ namespace POSConfig
                     string result = CNN.StartCmd(CDir, myCommand);
                     if (CNN.CmdFailed(result)) throw new Exception(result.Trim());
 
-                    try
-                    {
-                        FileStream fs = new FileStream(strPath, FileMode.Open, FileAccess.Read);
-                        StreamReader F = new StreamReader(fs, System.Text.Encoding.UTF8);
-                        string strs = F.ReadToEnd();
-                        F.Close();
-                        fs.Close();
+                    FileStream fs = new FileStream(strPath, FileMode.Open, FileAccess.Read);
+                    StreamReader F = new StreamReader(fs, System.Text.Encoding.UTF8);
+                    string strs = F.ReadToEnd();
+                    F.Close();
+                    fs.Close();
 
-                        CNN.WriteFile3(strPath, strs.Replace("JalnotoDB", "\r\n\r\nUSE `JalnotoDB`;\r\n"));
+                    CNN.WriteFile3(strPath, strs.Replace("JalnotoDB", "\r\n\r\nUSE `JalnotoDB`;\r\n"));
 
-                    }
-                    catch
-                    {
-                        throw;   // 备份失败: 外层 catch 显示
-                    }
 
 
                     MessageBox.Show("数据库已成功备份到 " + strPath + " 文件中", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -397,22 +390,15 @@ namespace POSConfig
                     if (CNN.CmdFailed(result)) throw new Exception(result.Trim());
 
 
-                    try
-                    {
 
-                        FileStream fs = new FileStream(strPath, FileMode.Open, FileAccess.Read);
-                        StreamReader F = new StreamReader(fs, System.Text.Encoding.UTF8);
-                        string strs = F.ReadToEnd();
-                        F.Close();
-                        fs.Close();
+                    FileStream fs = new FileStream(strPath, FileMode.Open, FileAccess.Read);
+                    StreamReader F = new StreamReader(fs, System.Text.Encoding.UTF8);
+                    string strs = F.ReadToEnd();
+                    F.Close();
+                    fs.Close();
 
 
-                        CNN.WriteFile3(strPath, strs.Replace("JalnotoDB", "\r\n\r\nUSE `JalnotoDB`;\r\n"));
-                    }
-                    catch
-                    {
-                        throw;   // 备份失败: 外层 catch 显示
-                    }
+                    CNN.WriteFile3(strPath, strs.Replace("JalnotoDB", "\r\n\r\nUSE `JalnotoDB`;\r\n"));
                     MessageBox.Show("数据库已成功备份到 " + strPath + " 文件中", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 }
             }
@@ -455,21 +441,14 @@ namespace POSConfig
                         if (CNN.CmdFailed(result)) throw new Exception(result.Trim());
 
 
-                        try
-                        {
-                            FileStream fs = new FileStream(strPath, FileMode.Open, FileAccess.Read);
-                            StreamReader F = new StreamReader(fs, System.Text.Encoding.UTF8);
-                            string strs = F.ReadToEnd();
-                            F.Close();
-                            fs.Close();
+                        FileStream fs = new FileStream(strPath, FileMode.Open, FileAccess.Read);
+                        StreamReader F = new StreamReader(fs, System.Text.Encoding.UTF8);
+                        string strs = F.ReadToEnd();
+                        F.Close();
+                        fs.Close();
 
-                            CNN.WriteFile3(strPath, strs.Replace("-- Host: Localhost    Database:", "use"));
+                        CNN.WriteFile3(strPath, strs.Replace("-- Host: Localhost    Database:", "use"));
 
-                        }
-                        catch
-                        {
-                            throw;   // 备份失败: 外层 catch 显示
-                        }
                         MessageBox.Show("数据库已成功备份到 " + strPath + " 文件中", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     }
                 }

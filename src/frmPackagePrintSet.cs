@@ -398,7 +398,6 @@ namespace POSConfig
 			{
 				gbPreview.Controls[0].Dispose();
 			}
-			gbPreview.Controls.Clear();
 			int offset = 0;
 			int lineHeight = 0;
 			string amount = "";
@@ -795,7 +794,6 @@ namespace POSConfig
 			{
 				gbPreview.Controls[0].Dispose();
 			}
-			gbPreview.Controls.Clear();
 			int offset = 0;
 			int lineHeight = 0;
 			string amount = "";
@@ -1057,7 +1055,6 @@ namespace POSConfig
 			{
 				gbPreview.Controls[0].Dispose();
 			}
-			gbPreview.Controls.Clear();
 			int offset = 0;
 			int lineHeight = 0;
 			string amount = "";
